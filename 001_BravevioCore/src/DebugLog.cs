@@ -30,6 +30,7 @@ namespace Bravevio.Core
             sb.Append(FormattableString.Invariant($"thread:{callerInfo?.ProcessId}({callerInfo?.ManagedThreadId}) "));
             sb.Append(FormattableString.Invariant($"source:{Path.GetFileName(callerInfo?.FilePath)}({callerInfo?.LineNumber}) "));
             sb.Append(FormattableString.Invariant($"message:{message}"));
+            Debug.WriteLine(sb.ToString());
         }
 
         /// <summary>
@@ -61,6 +62,7 @@ namespace Bravevio.Core
         {
             // A null exception produces empty Message and StackTrace values.
             var message = FormattableString.Invariant($"Message={ex?.Message}{Environment.NewLine}StackTrace={ex?.StackTrace}");
+            Print(callerInfo, message);
         }
     }
 }

@@ -45,6 +45,14 @@ namespace Bravevio.Core
         }
 
         /// <summary>
+        /// 列挙体の値に付与されている文字列を取得する（<see cref="EnumTextAttribute.GetText(Enum)"/>）
+        /// </summary>
+        /// <param name="value">Enum</param>
+        /// <returns>Enum値に付与されている文字列</returns>
+        public static string GetText(this Enum value) =>
+            EnumTextAttribute.GetText(value);
+
+        /// <summary>
         /// <seealso cref="ICollection{T}"/>へのまとめた追加
         /// </summary>
         /// <typeparam name="T"></typeparam>

@@ -37,7 +37,7 @@ namespace Bravevio.Core
         /// <param name="source"></param>
         /// <returns></returns>
         public static int? ParseToNullableInt(
-            string source)
+            this string source)
         {
             // Null and empty text take the default path without calling TryParse.
             if (string.IsNullOrEmpty(source))
@@ -81,7 +81,7 @@ namespace Bravevio.Core
         /// <param name="source"></param>
         /// <returns></returns>
         public static decimal? ParseToNullableDecimal(
-            string source)
+            this string source)
         {
             if (string.IsNullOrEmpty(source))
             {
@@ -115,7 +115,7 @@ namespace Bravevio.Core
         /// <param name="source"></param>
         /// <returns></returns>
         public static DateTime? ParseToNullableDateTime(
-            string source)
+            this string source)
         {
             if (string.IsNullOrEmpty(source))
             {
@@ -222,7 +222,7 @@ namespace Bravevio.Core
         /// </summary>
         /// <param name="source"></param>
         /// <returns></returns>
-        public static string TrimDoubleQuotation(string source)
+        public static string TrimDoubleQuotation(this string source)
         {
             const string DoubleQuotation = "\"";
             var work = source ?? string.Empty;
@@ -265,7 +265,7 @@ namespace Bravevio.Core
         /// </summary>
         /// <returns></returns>
         public static string CurrentProcessDirectoryPath() =>
-            Path.GetDirectoryName(new Uri(Process.GetCurrentProcess().MainModule.FileName).LocalPath);
+            Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 
         /// <summary>
         /// ディープコピーを行う。

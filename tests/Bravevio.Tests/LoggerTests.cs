@@ -1,0 +1,50 @@
+using Bravevio.Core;
+using Bravevio.Core.Logging;
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace Bravevio.Tests
+{
+    public class LoggerTests
+    {
+        [Fact]
+        public void LoggerWritesDailyFilesKeepsTheNewestAndStops()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "bravevio-log-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var today = DateTime.Today;
+            foreach (var days in new[] { 1, 2, 3 })
+            {
+                File.WriteAllText(Path.Combine(folder, string.Format(CultureInfo.InvariantCulture, "app_{0:yyyyMMdd}.log", today.AddDays(-days))), "old");
+            }
+
+            Logger.Initialize("app_{0:yyyyMMdd}.log", folder, 1);
+            Assert.True(Logger.IsEnable);
+            Logger.WriteInformation(CallerInfo.New(), "start {0}", 1);
+            Logger.WriteWarning(CallerInfo.New(), "warn");
+            Logger.WriteError(CallerInfo.New(), new InvalidOperationException("boom"));
+            Logger.WriteDebug(CallerInfo.New(), "debug only");
+            Logger.Terminate();
+            for (var i = 0; i < 100 && Logger.IsEnable; i++)
+            {
+                Thread.Sleep(50);
+            }
+
+            Assert.False(Logger.IsEnable);
+            var todayFile = Path.Combine(folder, string.Format(CultureInfo.InvariantCulture, "app_{0:yyyyMMdd}.log", today));
+            var lines = File.ReadAllLines(todayFile, Encoding.GetEncoding("shift_jis"));
+            Assert.EndsWith(",Information,,,start 1", lines[0]);
+            Assert.EndsWith(",Warning,,,warn", lines[1]);
+            Assert.EndsWith(",Error,,,boom", lines[2]);
+            Assert.DoesNotContain(lines, line => line.Contains("debug only"));
+            var kept = Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name).ToArray();
+            Assert.Equal(new[] { string.Format(CultureInfo.InvariantCulture, "app_{0:yyyyMMdd}.log", today.AddDays(-1)), Path.GetFileName(todayFile) }, kept);
+            Directory.Delete(folder, true);
+        }
+    }
+}

@@ -3,7 +3,6 @@
 using System;
 using System.Windows.Forms;
 using Bravevio.Core.Logging;
-using Bravevio.Core.Utility.Diagnostics;
 
 namespace Bravevio.Core.Forms.Contents
 {

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Bravevio.Core.Logging;
-using Bravevio.Core.Utility.Diagnostics;
 
 namespace Bravevio.Core.Forms.Contents
 {

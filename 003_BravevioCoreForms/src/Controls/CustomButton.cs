@@ -21,10 +21,13 @@ namespace Bravevio.Core.Forms.Controls
             /// </summary>
             None = 0,
             Normal = 1,
+            Common = Normal,
             Ok = 2,
             Cancel = 3,
             Alternate = 4,
             TabControl = 5,
+            Back = 6,
+            GrayB = 7,
         }
 
         #region フィールド
@@ -450,6 +453,8 @@ namespace Bravevio.Core.Forms.Controls
                 { ButtonTypeKind.Cancel, (CancelNormalColor, CancelEnterColor, CancelClickColor) },
                 { ButtonTypeKind.Alternate, (NormalColor, EnterColor, ClickColor) },
                 { ButtonTypeKind.TabControl, (NormalColor, EnterColor, ClickColor) },
+                { ButtonTypeKind.Back, (NormalColor, EnterColor, ClickColor) },
+                { ButtonTypeKind.GrayB, (Color.FromArgb(189, 189, 189), Color.FromArgb(214, 214, 214), Color.FromArgb(238, 238, 238)) },
             };
 
             // The table is rebuilt on each call, so it always reads the current colour properties.

@@ -209,9 +209,11 @@ namespace Bravevio.Core.Forms.Controls
                     }
                     else
                     {
-                        if (headerItem.RowSpan >= 2)
+                        if (headerItem.RowSpan >= 2 || headerItem.ColumnSpan == 0)
                         {
-                            // An item that spans rows only is left unpainted here.
+                            // An item that spans rows only, or is hidden by a span of 0, is left
+                            // unpainted here; the next item still takes the next row.
+                            headerItemIndex++;
                             return;
                         }
                     }
@@ -219,22 +221,20 @@ namespace Bravevio.Core.Forms.Controls
                     // The whole cell border is painted again for every item, using cellBounds and
                     // not the item's own rect.
                     this.PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
-                    if ((paintParts & DataGridViewPaintParts.Highlight) != 0)
+                    if ((paintParts & DataGridViewPaintParts.Background) != 0)
                     {
                         this.PaintHighlight(graphics, rect, cellStyle, dataGridViewElementState);
                     }
 
                     if ((paintParts & DataGridViewPaintParts.ErrorIcon) != 0)
                     {
-                        this.PaintErrorIcon(graphics, rect, cellStyle, errorText);
+                        this.PaintErrorIcon(graphics, clipBounds, rect, errorText);
                     }
 
                     if ((paintParts & DataGridViewPaintParts.ContentForeground) != 0)
                     {
                         this.PaintContent(graphics, clipBounds, rowIndex, rect, cellStyle, headerItem.Text);
                     }
-                    // The index moves forward only for items that reach this point; items that
-                    // return early above do not move it.
                     headerItemIndex++;
 
                 });
@@ -269,6 +269,44 @@ namespace Bravevio.Core.Forms.Controls
             {
                 base.Paint(graphics, clipBounds, cellBounds, rowIndex, dataGridViewElementState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
             }
+        }
+
+        /// <summary>
+        /// ヘッダー項目の背景と枠線を描画します。
+        /// </summary>
+        /// <param name="graphics">描画に使う<see cref="Graphics"/>です。</param>
+        /// <param name="bounds">ヘッダー項目の領域です。</param>
+        /// <param name="cellStyle">セルスタイルです。</param>
+        /// <param name="dataGridViewElementState">セルの状態です。</param>
+        protected virtual void PaintHighlight(Graphics graphics, Rectangle bounds, DataGridViewCellStyle cellStyle, DataGridViewElementStates dataGridViewElementState)
+        {
+            var isSelected = (dataGridViewElementState & DataGridViewElementStates.Selected) != 0;
+            using (var brush = new SolidBrush(isSelected ? cellStyle.SelectionBackColor : cellStyle.BackColor))
+            using (var pen = new Pen(this.DataGridView?.GridColor ?? SystemColors.ControlDark))
+            {
+                graphics.FillRectangle(brush, bounds);
+                graphics.DrawRectangle(pen, bounds.X - 1, bounds.Y - 1, bounds.Width, bounds.Height);
+            }
+        }
+
+        /// <summary>
+        /// ヘッダー項目のテキストを描画します。
+        /// </summary>
+        /// <param name="graphics">描画に使う<see cref="Graphics"/>です。</param>
+        /// <param name="clipBounds">再描画する領域です。</param>
+        /// <param name="rowIndex">セルが属する行のインデックスです。</param>
+        /// <param name="bounds">ヘッダー項目の領域です。</param>
+        /// <param name="cellStyle">セルスタイルです。</param>
+        /// <param name="text">表示するテキストです。</param>
+        protected virtual void PaintContent(Graphics graphics, Rectangle clipBounds, int rowIndex, Rectangle bounds, DataGridViewCellStyle cellStyle, string text)
+        {
+            if (string.IsNullOrEmpty(text) || !clipBounds.IntersectsWith(bounds))
+            {
+                return;
+            }
+
+            var flags = TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis;
+            TextRenderer.DrawText(graphics, text, cellStyle.Font, bounds, cellStyle.ForeColor, flags);
         }
 
         /// <summary>

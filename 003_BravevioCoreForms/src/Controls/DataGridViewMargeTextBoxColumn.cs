@@ -1,4 +1,3 @@
-using Bravevio.Core.Forms.Resources;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

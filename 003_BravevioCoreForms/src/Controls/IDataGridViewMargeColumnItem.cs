@@ -22,6 +22,11 @@ namespace Bravevio.Core.Forms.Controls
         Boolean Displayed { get; }
 
         /// <summary>
+        /// 幅を取得する
+        /// </summary>
+        Int32 Width { get; }
+
+        /// <summary>
         /// ヘッダセルアイテムを取得する
         /// </summary>
         List<DataGridViewHeaderCellItem> HeaderCellItems { get; }

@@ -1,0 +1,11 @@
+using System;
+
+namespace Bravevio.Core.Forms.Contents
+{
+    /// <summary>
+    /// Presenter コンポーネントインターフェース
+    /// </summary>
+    public interface IPresenter : IDisposable
+    {
+    }
+}

@@ -37,12 +37,12 @@ namespace Bravevio.CsvViewer.Data
         /// 前条件テキスト
         /// </summary>
         [EnumText("textboxOfSearch")]
-        TextSearch,
+        Text,
         /// <summary>
         /// 前条件のコンボボックス(システム系では未使用)
         /// </summary>
         [EnumText("comboboxOfSearch")]
-        ComboSearch,
+        Combo,
         /// <summary>
         /// 削除のコラム
         /// </summary>
@@ -92,7 +92,17 @@ namespace Bravevio.CsvViewer.Data
         /// データ系テーブル入力のコンポーネント
         /// </summary>
         [EnumText("dateTimePickerOfHenko")]
-        dtPickerHenko
+        dtPickerHenko,
+        /// <summary>
+        /// 検索条件のラベル
+        /// </summary>
+        [EnumText("labelOfSearch")]
+        Label,
+        /// <summary>
+        /// 検索条件のカレンダー
+        /// </summary>
+        [EnumText("calenderOfSearch")]
+        Cal
     }
 
     /// <summary>
@@ -109,7 +119,11 @@ namespace Bravevio.CsvViewer.Data
         [EnumText("RESULT")]        //アプリケーション実行結果
         Result,
         [EnumText("ACTION")]         //データ操作
-        Action
+        Action,
+        [EnumText("SEARCH")]         //検索条件
+        Search,
+        [EnumText("IMAGE")]          //帳票種別ごとの入力項目
+        Image
     }
     /// <summary>
     /// Input pattern keys; Plus is a positive quantity, Int and Decimal limit significant digits
@@ -118,15 +132,15 @@ namespace Bravevio.CsvViewer.Data
     public enum InptPtn
     {
         [EnumText("HNKK")]        //変数文字
-        Hnkk,
+        Moji,
         [EnumText("PLUS")]        //数量（正数）
-        Plus,
+        Numeric,
         [EnumText("INT")]         //有効桁数（整数）
-        Int,
+        Numeric1,
         [EnumText("DECIMAL")]     //有効桁数（小数）
-        Decimal,                //有効桁数（小数）
+        Numeric2,                //有効桁数（小数）
         [EnumText("PSSWD")]       //パスワード
-        Psswd
+        Password
     }
     /// <summary>
     /// Item type keys; the spelling CALENDER is the key value itself and must not be corrected
@@ -135,9 +149,9 @@ namespace Bravevio.CsvViewer.Data
     public enum KmkTyp
     {
         [EnumText("TEXT")]       //テキスト算入欄
-        Text,
+        TextBox,
         [EnumText("SELECT")]     //プルダウン入力欄
-        Select,
+        ComboBox,
         [EnumText("CALENDER")]   //カレンダー入力欄
         Calender,
         [EnumText("BTN")]        //汎用ボタン
@@ -159,7 +173,9 @@ namespace Bravevio.CsvViewer.Data
         [EnumText("BTN_ADD")]   //（追加）ボタン
         BtnAdd,
         [EnumText("BTN_SEARCH")] //（検索）ボタン(前条件働きかけ)
-        BtnSearch
+        BtnSearch,
+        [EnumText("SQL_SENTENCE1")] //帳票データ取得API
+        SqlSentence1
     }
     /// <summary>
     /// Apiを実施するタイミングを指定する
@@ -173,7 +189,7 @@ namespace Bravevio.CsvViewer.Data
         [EnumText("画面表示時", "0")]
         OnStart,
         [EnumText("前条件選択時", "1")]
-        OnEdit
+        SearchParam
     }
     /// <summary>
     /// 文字列の位置
@@ -266,7 +282,17 @@ namespace Bravevio.CsvViewer.Data
         /// メニュー
         /// </summary>
         [EnumText("メニュー")]
-        Menu
+        Menu,
+        /// <summary>
+        /// アプリ名
+        /// </summary>
+        [EnumText("CSV VIEWER")]
+        CsvViewer,
+        /// <summary>
+        /// コンボボックス
+        /// </summary>
+        [EnumText("コンボボックス")]
+        Combobox
     }
 
     /// <summary>
@@ -294,6 +320,8 @@ namespace Bravevio.CsvViewer.Data
         On = 1,
         ListOnly = 2,
         EditOnly = 3,
+        TextBoxOrComboBoxOrCalender = 4,
+        TextBoxOrComboBoxOrCalenderOrTextBoxDouble = 5,
     }
     /// <summary>
     /// The pattern is anchored with * so an empty string also matches.

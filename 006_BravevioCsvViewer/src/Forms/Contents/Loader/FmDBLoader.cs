@@ -1086,7 +1086,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
             // 
             // btnSearch
             // 
-            btnSearch.ButtonType = CustomButton.ButtonTypeKind.OK;
+            btnSearch.ButtonType = CustomButton.ButtonTypeKind.Ok;
             btnSearch.Cursor = Cursors.Hand;
             btnSearch.Dock = DockStyle.Fill;
             btnSearch.IsSelected = false;

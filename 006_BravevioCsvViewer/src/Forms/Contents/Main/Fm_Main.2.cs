@@ -17,7 +17,6 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
 {
     public partial class Fm_Main : FormBase
     {
-        public Forms.Contents.Graph.FmGraph graphDialog;
         private void Fm_Main_ResizeEnd(object sender, EventArgs e)
         {
             // Restores the result panel height from the stored ratio. For example, Panel2 600 px,

@@ -5,19 +5,14 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Bravevio.Core;
-using Bravevio.Core.Business;
 using Bravevio.Core.Common;
 using Bravevio.Core.Data;
 using Bravevio.Core.Forms.Contents;
 using Bravevio.Core.Forms.Controls;
 using Bravevio.Core.Logging;
-using Bravevio.CsvViewer.Forms.Contents.LevelSetting;
 using Bravevio.CsvViewer.Forms.Contents.ProgressDialog;
-using Bravevio.CsvViewer.Forms.Contents.ViewColumnSetting;
-using Bravevio.CsvViewer.Forms.Utility;
 using Application = System.Windows.Forms.Application;
 using DataTable = System.Data.DataTable;
-using TextBox = Bravevio.Core.Forms.Controls.TextBox;
 // 2022/06/01 コード修正
 
 using System.Threading;

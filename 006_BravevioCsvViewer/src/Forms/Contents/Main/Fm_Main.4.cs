@@ -9,8 +9,6 @@ using OxyPlot;
 using OxyPlot.Series;
 using Bravevio.Core.Logging;
 using Bravevio.CsvViewer.Properties;
-using Bravevio.CsvViewer.Control;
-using Bravevio.CsvViewer.Setting;
 using Bravevio.CsvViewer.Data;
 using Bravevio.Core.Data;
 using System.Drawing;

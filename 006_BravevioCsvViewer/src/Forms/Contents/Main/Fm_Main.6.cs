@@ -3,11 +3,6 @@ using System;
 using System.Windows.Forms;
 using Bravevio.Core.Logging;
 using System.Collections.Generic;
-using Bravevio.CsvViewer.Common;
-using Bravevio.Core.Data.CSV;
-using Bravevio.CsvViewer.Common.EventArg;
-using Bravevio.Core.Drawing;
-using static Bravevio.CsvViewer.Common.Constants;
 using Bravevio.Core.Forms.Controls;
 using System.Drawing;
 

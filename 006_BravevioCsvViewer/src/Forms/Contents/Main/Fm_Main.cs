@@ -1,6 +1,5 @@
 using Bravevio.Core;
 using Bravevio.Core.Logging;
-using Bravevio.Core.Messaging;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

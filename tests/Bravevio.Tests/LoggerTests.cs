@@ -25,6 +25,8 @@ namespace Bravevio.Tests
 
             Logger.Initialize("app_{0:yyyyMMdd}.log", folder, 1);
             Assert.True(Logger.IsEnable);
+            // an entry of an earlier day goes to that day's file; each change of day applies the retention
+            Logger.WriteInformation(CallerInfo.New(today.AddDays(-5)), "old day");
             Logger.WriteInformation(CallerInfo.New(), "start {0}", 1);
             Logger.WriteWarning(CallerInfo.New(), "warn");
             Logger.WriteError(CallerInfo.New(), new InvalidOperationException("boom"));

@@ -190,8 +190,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             this.InitializeComponent();
             // Share of the graph area that the result panel fills, measured without the graph
             // button strip. Example: result panel 300, Panel2 800, button strip 200 gives 300 /
-            // 600 = 0.5.
-            _ResultHeightPer = panelResultParent.Height / (double)(this.splitContainer1.Panel2.Height - panelGraphBtnParent.Height);
+            // 600 = 0.5. The split is vertical, so Panel2 is as high as the container, whose height
+            // is already laid out here, while Mono lays out Panel2 only once it is shown.
+            _ResultHeightPer = panelResultParent.Height / (double)(this.splitContainer1.Height - panelGraphBtnParent.Height);
             this.WindowState = FormWindowState.Maximized;
             CSVFromDB = dbData;
             CsvTitle = title;

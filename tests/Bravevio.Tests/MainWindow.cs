@@ -16,13 +16,19 @@ namespace Bravevio.Tests
     {
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
+        // Two timers: Mono does not raise a timer's Tick again while its handler runs, and a
+        // dialog handler may itself open a message box.
         private readonly Timer _answerer = new Timer { Interval = 100 };
+
+        private readonly Timer _dialogTimer = new Timer { Interval = 150 };
 
         public MainWindow(List<string[]> data = null, string title = "", string mode = "")
         {
             this.Form = new Fm_Main(data, title, mode);
             _answerer.Tick += (sender, e) => this.AnswerMessageBoxes();
             _answerer.Start();
+            _dialogTimer.Tick += (sender, e) => this.ActOnDialogs();
+            _dialogTimer.Start();
             this.Form.Show();
             Application.DoEvents();
         }
@@ -31,6 +37,20 @@ namespace Bravevio.Tests
 
         /// <summary>Texts of the message boxes shown so far.</summary>
         public List<string> Messages { get; } = new List<string>();
+
+        private readonly Dictionary<Type, Action<Form>> _dialogs = new Dictionary<Type, Action<Form>>();
+
+        /// <summary>Acts on the next dialog of the type once it is shown (modal dialogs block the caller).</summary>
+        public void WhenShown<TForm>(Action<TForm> action)
+            where TForm : Form => _dialogs[typeof(TForm)] = form => action((TForm)form);
+
+        public static object Field(object owner, string name) => owner.GetType().GetField(name, Private).GetValue(owner);
+
+        public static void Invoke(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, Private).Invoke(owner, args);
+            Application.DoEvents();
+        }
 
         public static string Sample(string prefix) =>
             Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), prefix + "*.csv").Single();
@@ -78,6 +98,16 @@ namespace Bravevio.Tests
 
         public static List<string> Row(DataGridViewRow row) => row.Cells.Cast<DataGridViewCell>().Select(cell => cell.Value?.ToString()).ToList();
 
+        private void ActOnDialogs()
+        {
+            foreach (var dialog in Application.OpenForms.Cast<Form>().Where(form => form.Visible && _dialogs.ContainsKey(form.GetType())).ToList())
+            {
+                var action = _dialogs[dialog.GetType()];
+                _dialogs.Remove(dialog.GetType());
+                action(dialog);
+            }
+        }
+
         private void AnswerMessageBoxes()
         {
             foreach (var box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().FullName.Contains("MessageBox")).ToList())
@@ -92,6 +122,7 @@ namespace Bravevio.Tests
         public void Dispose()
         {
             _answerer.Dispose();
+            _dialogTimer.Dispose();
             this.Form.Close();
             this.Form.Dispose();
         }

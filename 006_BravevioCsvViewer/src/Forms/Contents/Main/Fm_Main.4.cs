@@ -534,15 +534,11 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             conditionTable = new DataTable("ListBoxShow");
 
             DataColumn catColumn = new DataColumn();
-            // Mode 2 has no Category column because its items repeat under every category.
-            if (Mode != 2)
-            {
-                //カテゴリの列を用意
-                catColumn = new DataColumn();
-                catColumn.DataType = System.Type.GetType("System.String");
-                catColumn.ColumnName = KeyName.Category;
-                conditionTable.Columns.Add(catColumn);
-            }
+            //カテゴリの列を用意
+            catColumn = new DataColumn();
+            catColumn.DataType = System.Type.GetType("System.String");
+            catColumn.ColumnName = KeyName.Category;
+            conditionTable.Columns.Add(catColumn);
 
             //アイテム
             DataColumn itemColumn = new DataColumn();
@@ -569,11 +565,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 //新しい行を作って
                 newRow = conditionTable.NewRow();
 
-                if (Mode != 2)
-                {
-                    //カテゴリを記録
-                    newRow[catColumn.ColumnName] = pair.category;
-                }
+                //カテゴリを記録
+                newRow[catColumn.ColumnName] = pair.category;
 
                 //アイテムを記録
                 newRow[itemColumn.ColumnName] = pair.item;

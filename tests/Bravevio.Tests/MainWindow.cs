@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
 
 namespace Bravevio.Tests
 {
@@ -12,59 +13,15 @@ namespace Bravevio.Tests
     /// Drives Fm_Main the way a user does: drops a file, picks conditions and presses buttons
     /// through the handlers the designer wires. Message boxes are answered and their texts kept.
     /// </summary>
-    internal sealed class MainWindow : IDisposable
+    internal sealed class MainWindow : FormDriver<Fm_Main>
     {
-        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        // Two timers: Mono does not raise a timer's Tick again while its handler runs, and a
-        // dialog handler may itself open a message box.
-        private readonly Timer _answerer = new Timer { Interval = 100 };
-
-        private readonly Timer _dialogTimer = new Timer { Interval = 150 };
-
         public MainWindow(List<string[]> data = null, string title = "", string mode = "")
+            : base(new Fm_Main(data, title, mode))
         {
-            this.Form = new Fm_Main(data, title, mode);
-            _answerer.Tick += (sender, e) => this.AnswerMessageBoxes();
-            _answerer.Start();
-            _dialogTimer.Tick += (sender, e) => this.ActOnDialogs();
-            _dialogTimer.Start();
-            this.Form.Show();
-            Application.DoEvents();
-        }
-
-        public Fm_Main Form { get; }
-
-        /// <summary>Texts of the message boxes shown so far.</summary>
-        public List<string> Messages { get; } = new List<string>();
-
-        private readonly Dictionary<Type, Action<Form>> _dialogs = new Dictionary<Type, Action<Form>>();
-
-        /// <summary>Acts on the next dialog of the type once it is shown (modal dialogs block the caller).</summary>
-        public void WhenShown<TForm>(Action<TForm> action)
-            where TForm : Form => _dialogs[typeof(TForm)] = form => action((TForm)form);
-
-        public static object Field(object owner, string name) => owner.GetType().GetField(name, Private).GetValue(owner);
-
-        public static void Invoke(object owner, string method, params object[] args)
-        {
-            owner.GetType().GetMethod(method, Private).Invoke(owner, args);
-            Application.DoEvents();
         }
 
         public static string Sample(string prefix) =>
             Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), prefix + "*.csv").Single();
-
-        public T Get<T>(string name) => (T)typeof(Fm_Main).GetField(name, Private).GetValue(this.Form);
-
-        public object Call(string method, params object[] args)
-        {
-            var result = typeof(Fm_Main).GetMethod(method, Private).Invoke(this.Form, args);
-            Application.DoEvents();
-            return result;
-        }
-
-        public void Click(string handler) => this.Call(handler, this.Form, EventArgs.Empty);
 
         public void Drop(params string[] paths) =>
             this.Call("Fm_Main_DragDrop", this.Form, new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
@@ -97,6 +54,75 @@ namespace Bravevio.Tests
         public DataGridView Totals => this.Get<DataGridView>("dgvCalcResult");
 
         public static List<string> Row(DataGridViewRow row) => row.Cells.Cast<DataGridViewCell>().Select(cell => cell.Value?.ToString()).ToList();
+    }
+
+    /// <summary>
+    /// Shows a form and answers what it opens: message boxes are closed and their texts kept,
+    /// dialogs are handed to the actions given.
+    /// </summary>
+    internal class FormDriver<TForm> : IDisposable
+        where TForm : Form
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        // Two timers: Mono does not raise a timer's Tick again while its handler runs, and a
+        // dialog handler may itself open a message box.
+        private readonly Timer _answerer = new Timer { Interval = 100 };
+
+        private readonly Timer _dialogTimer = new Timer { Interval = 150 };
+
+        public FormDriver(TForm form)
+        {
+            this.Form = form;
+            _answerer.Tick += (sender, e) => this.AnswerMessageBoxes();
+            _answerer.Start();
+            _dialogTimer.Tick += (sender, e) => this.ActOnDialogs();
+            _dialogTimer.Start();
+            this.Form.Show();
+            Application.DoEvents();
+        }
+
+        public TForm Form { get; }
+
+        /// <summary>Texts of the message boxes shown so far.</summary>
+        public List<string> Messages { get; } = new List<string>();
+
+        private readonly Dictionary<Type, Action<Form>> _dialogs = new Dictionary<Type, Action<Form>>();
+
+        /// <summary>Acts on the next dialog of the type once it is shown (modal dialogs block the caller).</summary>
+        public void WhenShown<TDialog>(Action<TDialog> action)
+            where TDialog : Form => _dialogs[typeof(TDialog)] = form => action((TDialog)form);
+
+        public static object Field(object owner, string name) => owner.GetType().GetField(name, Private).GetValue(owner);
+
+        public static void Invoke(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, Private).Invoke(owner, args);
+            Application.DoEvents();
+        }
+
+        public T Get<T>(string name) => (T)typeof(TForm).GetField(name, Private).GetValue(this.Form);
+
+        /// <summary>Pumps messages until the condition holds (background work posts back to the form).</summary>
+        public void WaitFor(Func<bool> condition)
+        {
+            for (var i = 0; i < 200 && !condition(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+
+            Assert.True(condition(), "the form did not get there in time");
+        }
+
+        public object Call(string method, params object[] args)
+        {
+            var result = typeof(TForm).GetMethod(method, Private).Invoke(this.Form, args);
+            Application.DoEvents();
+            return result;
+        }
+
+        public void Click(string handler) => this.Call(handler, this.Form, EventArgs.Empty);
 
         private void ActOnDialogs()
         {

@@ -1,33 +1,56 @@
 using System;
+using System.Collections.Concurrent;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 
 namespace Bravevio.Tests
 {
     /// <summary>
-    /// Runs a test body on its own STA thread, as Windows Forms code expects.
+    /// Runs test bodies on one STA thread, the program's single UI thread: Mono's Windows Forms
+    /// posts to the thread that first used it.
     /// </summary>
     internal static class Ui
     {
-        public static void Run(Action body)
+        private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+
+        static Ui()
         {
-            ExceptionDispatchInfo failure = null;
             var thread = new Thread(() =>
             {
-                try
+                foreach (var body in Work.GetConsumingEnumerable())
                 {
                     body();
                 }
-                catch (Exception ex)
-                {
-                    failure = ExceptionDispatchInfo.Capture(ex);
-                }
             });
+            thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            if (!thread.Join(TimeSpan.FromSeconds(120)))
+        }
+
+        public static void Run(Action body)
+        {
+            ExceptionDispatchInfo failure = null;
+            using (var done = new ManualResetEventSlim())
             {
-                throw new TimeoutException("the UI thread did not finish");
+                Work.Add(() =>
+                {
+                    try
+                    {
+                        body();
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ExceptionDispatchInfo.Capture(ex);
+                    }
+                    finally
+                    {
+                        done.Set();
+                    }
+                });
+                if (!done.Wait(TimeSpan.FromSeconds(120)))
+                {
+                    throw new TimeoutException("the UI thread did not finish");
+                }
             }
 
             failure?.Throw();

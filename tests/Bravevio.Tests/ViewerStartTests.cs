@@ -34,7 +34,7 @@ namespace Bravevio.Tests
                     Assert.False(context.IsInitializeError);
                     timer.Tick += (sender, e) =>
                     {
-                        var form = Application.OpenForms.OfType<Fm_Main>().FirstOrDefault();
+                        var form = (Fm_Main)MainWindow.Field(context, "_mainForm");
                         if (form != null && form.Visible)
                         {
                             timer.Stop();

@@ -867,8 +867,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
                     Hide();
 
                     // The "mode" key is set only when a combo shows one of the two daily check
-                    // texts; otherwise the indexer throws and the catch reports it.
-                    Fm_Main f = new Fm_Main(csvList, csvTitle, updateInp["mode"]);
+                    // texts; other report types open the viewer in neither mode.
+                    Fm_Main f = new Fm_Main(csvList, csvTitle, updateInp.ContainsKey("mode") ? updateInp["mode"] : "");
                     f.ShowDialog();
 
                     Show();

@@ -1,0 +1,134 @@
+using Bravevio.Core.Forms.Controls;
+using Bravevio.CsvViewer.Data;
+using Bravevio.CsvViewer.Forms.Contents.Loader;
+using Bravevio.CsvViewer.Forms.Contents.Main;
+using Bravevio.WebApiStandIn;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Bravevio.Tests
+{
+    /// <summary>
+    /// The loader of the DB and FENNENEX modes against the web API stand-in.
+    /// </summary>
+    public class LoaderTests : IDisposable
+    {
+        private static readonly string StandInData = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "WebApi", "data"));
+
+        private readonly WebApiServer _server;
+
+        private readonly int _port;
+
+        public LoaderTests()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            _port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            _server = new WebApiServer(_port, StandInData);
+        }
+
+        public void Dispose()
+        {
+            _server.Dispose();
+            File.Delete(ViewerStartTests.SettingsPath);
+            DataManager.BootMode = null;
+        }
+
+        private void Start(string mode, string application)
+        {
+            ViewerStartTests.WriteSettings("SERVER_NAME,127.0.0.1", $"PORT_NO,{_port}", "SERVICE_NAME,csvviewer", "UPLOAD_SIZE,1048576", $"BOOT_MODE,{mode}", $"APPKN_ID,{application}");
+            Assert.Equal(1, DataManager.Initialize());
+        }
+
+        private static CustomComboBox Combo(Panel panel, int row) =>
+            panel.Controls.OfType<CustomComboBox>().OrderBy(combo => combo.Top).ElementAt(row);
+
+        private static void Choose(FormDriver<FmDBLoader> loader, CustomComboBox combo, string name)
+        {
+            loader.WaitFor(() => combo.Items.Cast<object>().Any(item => (string)item.GetType().GetProperty("Name").GetValue(item) == name));
+            combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(item => (string)item.GetType().GetProperty("Name").GetValue(item) == name);
+            loader.WaitFor(() => loader.Form.Enabled);
+        }
+
+        /// <summary>Chooses the report type, the line and presses OK; returns what the viewer got.</summary>
+        private static (List<string[]> Rows, string Title, int Mode) Open(FormDriver<FmDBLoader> loader, string report)
+        {
+            var search = loader.Get<CustomPanel>("panelSearchParam");
+            var parameters = loader.Get<CustomPanel>("panelParameterParent");
+            Choose(loader, Combo(search, 0), report);
+            Choose(loader, Combo(parameters, 0), "第1ライン");
+
+            (List<string[]>, string, int) opened = default;
+            loader.WhenShown<Fm_Main>(main =>
+            {
+                opened = (main.CSVFromDB, main.Controls.Find("tabSearch", true).Single().Text, main.FennenexSearchMode);
+                main.Close();
+            });
+            loader.Click("buttonToOK_Click");
+            Assert.True(loader.Form.Visible);
+            return opened;
+        }
+
+        [Fact]
+        public void DbModeBuildsTheFormFromTheMasterAndOpensTheViewerOnTheData()
+        {
+            Start("DB", "CSV01");
+            Ui.Run(() =>
+            {
+                using (var loader = new FormDriver<FmDBLoader>(new FmDBLoader()))
+                {
+                    var search = loader.Get<CustomPanel>("panelSearchParam");
+                    var parameters = loader.Get<CustomPanel>("panelParameterParent");
+                    Choose(loader, Combo(search, 0), "日常点検(生データ)");
+
+                    Assert.Equal(new[] { "点検日(開始)", "点検日(終了)", "ライン", "設備", "作業番号" }, parameters.Controls.OfType<CustomLabel>().OrderBy(label => label.Top).Select(label => label.Text));
+                    var equipment = Combo(parameters, 1);
+                    loader.WaitFor(() => equipment.Items.Count == 4);
+                    loader.Click("buttonToOK_Click");
+                    Assert.Equal("ラインが未選択です。", loader.Messages.Single());
+
+                    Choose(loader, Combo(parameters, 0), "第1ライン");
+                    loader.WaitFor(() => equipment.Items.Count == 3);
+
+                    var raw = Open(loader, "日常点検(生データ)");
+                    Assert.Equal(9, raw.Rows.Count);
+                    Assert.Equal(new[] { "作業番号", "点検日", "直", "", "", "カテゴリ", "項目", "", "", "入力値", "結果" }, raw.Rows[0]);
+                    Assert.Equal(new[] { "W001", "2024/04/01", "A" }, raw.Rows[1].Take(3));
+                    Assert.StartsWith("日中", raw.Title);
+                    Assert.Equal(0, raw.Mode);
+
+                    var production = Open(loader, "生産記録");
+                    Assert.Equal(15, production.Rows[0].Length);
+                    Assert.Equal(new[] { "P001", "P001", "P002", "P002", "P004", "P004" }, production.Rows.Skip(1).Select(row => row[0]));
+                    Assert.StartsWith("生産", production.Title);
+                    Assert.Equal(2, production.Mode);
+                }
+            });
+        }
+
+        [Fact]
+        public void FennenexModeOpensTheSummedDailyCheck()
+        {
+            Start("FENNENEX", "FNX01");
+            Ui.Run(() =>
+            {
+                using (var loader = new FormDriver<FmDBLoader>(new FmDBLoader()))
+                {
+                    var summed = Open(loader, "日常点検(集計)");
+
+                    Assert.Equal("日付 ", summed.Rows[0][1]);
+                    Assert.Equal(1, summed.Mode);
+                    var temperatures = summed.Rows.Skip(1).Where(row => row[6] == "温度").Select(row => $"{row[0]}:{row[9]}:{row[10]}");
+                    Assert.Equal(new[] { "2024/04/01-A:12.5:OK", "2024/04/01-B:13.1:OK", "2024/04/02-A:29.8:NG" }, temperatures);
+                }
+            });
+        }
+    }
+}

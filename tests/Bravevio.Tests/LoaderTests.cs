@@ -58,17 +58,31 @@ namespace Bravevio.Tests
         }
 
         /// <summary>Chooses the report type, the line and presses OK; returns what the viewer got.</summary>
-        private static (List<string[]> Rows, string Title, int Mode) Open(FormDriver<FmDBLoader> loader, string report)
+        private static (List<string[]> Rows, string Title, int Mode, int Found) Open(FormDriver<FmDBLoader> loader, string report)
         {
             var search = loader.Get<CustomPanel>("panelSearchParam");
             var parameters = loader.Get<CustomPanel>("panelParameterParent");
             Choose(loader, Combo(search, 0), report);
             Choose(loader, Combo(parameters, 0), "第1ライン");
 
-            (List<string[]>, string, int) opened = default;
+            (List<string[]>, string, int, int) opened = default;
             loader.WhenShown<Fm_Main>(main =>
             {
-                opened = (main.CSVFromDB, main.Controls.Find("tabSearch", true).Single().Text, main.FennenexSearchMode);
+                // the viewer's own search works on the fetched rows
+                var categories = (CheckedListBox)MainWindow.Field(main, "clbCondition1");
+                if (categories.Visible)
+                {
+                    categories.SetItemChecked(0, true);
+                }
+                else
+                {
+                    ((ListBox)MainWindow.Field(main, "lbCondition1")).SetSelected(0, true);
+                }
+
+                Application.DoEvents();
+                MainWindow.Invoke(main, "buttonSearch_Click", main, EventArgs.Empty);
+                var found = ((DataGridView)MainWindow.Field(main, "dgvSearchResult")).Rows.Count;
+                opened = (main.CSVFromDB, main.Controls.Find("tabSearch", true).Single().Text, main.FennenexSearchMode, found);
                 main.Close();
             });
             loader.Click("buttonToOK_Click");
@@ -103,12 +117,14 @@ namespace Bravevio.Tests
                     Assert.Equal(new[] { "W001", "2024/04/01", "A" }, raw.Rows[1].Take(3));
                     Assert.StartsWith("日中", raw.Title);
                     Assert.Equal(0, raw.Mode);
+                    Assert.Equal(4, raw.Found);
 
                     var production = Open(loader, "生産記録");
                     Assert.Equal(15, production.Rows[0].Length);
                     Assert.Equal(new[] { "P001", "P001", "P002", "P002", "P004", "P004" }, production.Rows.Skip(1).Select(row => row[0]));
                     Assert.StartsWith("生産", production.Title);
                     Assert.Equal(2, production.Mode);
+                    Assert.Equal(3, production.Found);
                 }
             });
         }
@@ -125,10 +141,29 @@ namespace Bravevio.Tests
 
                     Assert.Equal("日付 ", summed.Rows[0][1]);
                     Assert.Equal(1, summed.Mode);
+                    Assert.Equal(3, summed.Found);
                     var temperatures = summed.Rows.Skip(1).Where(row => row[6] == "温度").Select(row => $"{row[0]}:{row[9]}:{row[10]}");
                     Assert.Equal(new[] { "2024/04/01-A:12.5:OK", "2024/04/01-B:13.1:OK", "2024/04/02-A:29.8:NG" }, temperatures);
                 }
             });
+        }
+
+        [Fact]
+        public void MasterValuesAndHeadersFollowTheirRules()
+        {
+            var parse = typeof(DataManager).GetMethod("ParseEnum", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object Parse<T>(string text, T fallback) => parse.MakeGenericMethod(typeof(T)).Invoke(null, new object[] { text, fallback });
+            Assert.Equal(HyjFlg.TextBoxOrComboBoxOrCalender, Parse("4", HyjFlg.Off));
+            Assert.Equal(HyjFlg.Off, Parse("x", HyjFlg.Off));
+            Assert.Equal(ApiTiming.SearchParam, Parse("1", ApiTiming.OnStart));
+            Assert.Equal(ApiTiming.OnStart, Parse(string.Empty, ApiTiming.OnStart));
+
+            var header = typeof(DataManager).GetMethod("CreateCSVHeader", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            string[] Header(string api, string mode) => (string[])header.Invoke(null, new object[] { new Dictionary<string, string> { { "mode", mode } }, api });
+            Assert.Equal("日付 回", Header("getDairyCheckFennenex", "DATA")[1]);
+            Assert.Equal("日付 ", Header("getDairyCheckFennenex", "SUM")[1]);
+            Assert.Equal("点検日", Header("getDairyCheckCsv", "SUM")[1]);
+            Assert.Null(Header("unknown", "DATA"));
         }
     }
 }

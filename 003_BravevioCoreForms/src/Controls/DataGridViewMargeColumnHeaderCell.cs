@@ -218,9 +218,7 @@ namespace Bravevio.Core.Forms.Controls
                         }
                     }
                     var rect = new Rectangle(cellBounds.X + 0, cellY, cellWidth, cellHeight);
-                    // The whole cell border is painted again for every item, using cellBounds and
-                    // not the item's own rect.
-                    this.PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
+                    this.PaintBorder(graphics, clipBounds, rect, cellStyle, advancedBorderStyle);
                     if ((paintParts & DataGridViewPaintParts.Background) != 0)
                     {
                         this.PaintHighlight(graphics, rect, cellStyle, dataGridViewElementState);
@@ -272,7 +270,7 @@ namespace Bravevio.Core.Forms.Controls
         }
 
         /// <summary>
-        /// ヘッダー項目の背景と枠線を描画します。
+        /// ヘッダー項目の背景を描画します。
         /// </summary>
         /// <param name="graphics">描画に使う<see cref="Graphics"/>です。</param>
         /// <param name="bounds">ヘッダー項目の領域です。</param>
@@ -280,12 +278,13 @@ namespace Bravevio.Core.Forms.Controls
         /// <param name="dataGridViewElementState">セルの状態です。</param>
         protected virtual void PaintHighlight(Graphics graphics, Rectangle bounds, DataGridViewCellStyle cellStyle, DataGridViewElementStates dataGridViewElementState)
         {
+            // 罫線の内側を塗りつぶす
+            var borders = this.StandardBorderWidths;
+            var inside = new Rectangle(bounds.X + borders.Left, bounds.Y + borders.Top, bounds.Width - borders.Left - borders.Width, bounds.Height - borders.Top - borders.Height);
             var isSelected = (dataGridViewElementState & DataGridViewElementStates.Selected) != 0;
             using (var brush = new SolidBrush(isSelected ? cellStyle.SelectionBackColor : cellStyle.BackColor))
-            using (var pen = new Pen(this.DataGridView?.GridColor ?? SystemColors.ControlDark))
             {
-                graphics.FillRectangle(brush, bounds);
-                graphics.DrawRectangle(pen, bounds.X - 1, bounds.Y - 1, bounds.Width, bounds.Height);
+                graphics.FillRectangle(brush, inside);
             }
         }
 

@@ -183,5 +183,16 @@ namespace Bravevio.Tests
                 Assert.Contains(label.BackColor, new[] { label.WarningColor, label.WarningDefaultColor });
             }
         });
+
+        [Fact]
+        public void CollectionEditorOpensItsForm() => Ui.Run(() =>
+        {
+            var editor = new CustomCollectionEditor(typeof(List<DataGridViewHeaderCellItem>));
+            using (var form = (Form)typeof(CustomCollectionEditor).GetMethod("CreateCollectionForm", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(editor, null))
+            {
+                form.Show();
+                Assert.True(form.Visible);
+            }
+        });
     }
 }

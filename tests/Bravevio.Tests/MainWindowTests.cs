@@ -152,10 +152,15 @@ namespace Bravevio.Tests
         {
             Search(window, "日中", "設備A");
             window.Click("buttonGraph_Click");
+            window.Results.Columns[0].Selected = true;
+            window.Click("buttonGraph_Click");
+            window.Get<RadioButton>("rdoModeRow").Checked = true;
+            window.Click("buttonGraph_Click");
+            window.Get<RadioButton>("rdoModeCol").Checked = true;
             window.Results.Columns[Column(window.Results, "温度")].Selected = true;
             window.Click("buttonGraph_Click");
 
-            Assert.Equal("グラフ対象が見つかりません。", window.Messages.Single());
+            Assert.Equal(new[] { "グラフ対象が見つかりません。", "グラフの複数件選択は出来ません。", "サマリー下限値～上限値をクリアしていません。共通検索画面を表示します。" }, window.Messages);
             var line = Assert.IsType<LineSeries>(GraphModel(window).Series.Single());
             Assert.Equal(new[] { 12.5, 13.1, 15.8, 12.9, 14.2, 11.7 }, line.Points.Select(point => point.Y));
 

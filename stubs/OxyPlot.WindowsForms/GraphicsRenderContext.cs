@@ -46,61 +46,19 @@ namespace OxyPlot.WindowsForms
             }
 
             var polygon = ToPoints(points);
-            if (fill.IsVisible())
-            {
-                using (var brush = new SolidBrush(ToColor(fill)))
-                {
-                    _graphics.FillPolygon(brush, polygon);
-                }
-            }
-
-            if (stroke.IsVisible() && thickness > 0)
-            {
-                using (var pen = CreatePen(stroke, thickness, dashArray, lineJoin))
-                {
-                    _graphics.DrawPolygon(pen, polygon);
-                }
-            }
+            this.FillAndStroke(fill, stroke, thickness, dashArray, lineJoin, brush => _graphics.FillPolygon(brush, polygon), pen => _graphics.DrawPolygon(pen, polygon));
         }
 
         public override void DrawEllipse(OxyRect rect, OxyColor fill, OxyColor stroke, double thickness)
         {
             var bounds = ToRectangle(rect);
-            if (fill.IsVisible())
-            {
-                using (var brush = new SolidBrush(ToColor(fill)))
-                {
-                    _graphics.FillEllipse(brush, bounds);
-                }
-            }
-
-            if (stroke.IsVisible() && thickness > 0)
-            {
-                using (var pen = CreatePen(stroke, thickness, null, LineJoin.Miter))
-                {
-                    _graphics.DrawEllipse(pen, bounds);
-                }
-            }
+            this.FillAndStroke(fill, stroke, thickness, null, LineJoin.Miter, brush => _graphics.FillEllipse(brush, bounds), pen => _graphics.DrawEllipse(pen, bounds));
         }
 
         public override void DrawRectangle(OxyRect rect, OxyColor fill, OxyColor stroke, double thickness)
         {
             var bounds = ToRectangle(rect);
-            if (fill.IsVisible())
-            {
-                using (var brush = new SolidBrush(ToColor(fill)))
-                {
-                    _graphics.FillRectangle(brush, bounds);
-                }
-            }
-
-            if (stroke.IsVisible() && thickness > 0)
-            {
-                using (var pen = CreatePen(stroke, thickness, null, LineJoin.Miter))
-                {
-                    _graphics.DrawRectangle(pen, bounds.X, bounds.Y, bounds.Width, bounds.Height);
-                }
-            }
+            this.FillAndStroke(fill, stroke, thickness, null, LineJoin.Miter, brush => _graphics.FillRectangle(brush, bounds), pen => _graphics.DrawRectangle(pen, bounds.X, bounds.Y, bounds.Width, bounds.Height));
         }
 
         public override void DrawText(ScreenPoint p, string text, OxyColor fill, string fontFamily, double fontSize, double fontWeight, double rotate, HorizontalAlignment halign, VerticalAlignment valign, OxySize? maxSize)
@@ -153,6 +111,26 @@ namespace OxyPlot.WindowsForms
         }
 
         public override void ResetClip() => _graphics.ResetClip();
+
+        /// <summary>Fills a shape where the fill is visible, then outlines it where the stroke is.</summary>
+        private void FillAndStroke(OxyColor fill, OxyColor stroke, double thickness, double[] dashArray, LineJoin lineJoin, Action<Brush> fillShape, Action<Pen> drawShape)
+        {
+            if (fill.IsVisible())
+            {
+                using (var brush = new SolidBrush(ToColor(fill)))
+                {
+                    fillShape(brush);
+                }
+            }
+
+            if (stroke.IsVisible() && thickness > 0)
+            {
+                using (var pen = CreatePen(stroke, thickness, dashArray, lineJoin))
+                {
+                    drawShape(pen);
+                }
+            }
+        }
 
         private static Font CreateFont(string fontFamily, double fontSize, double fontWeight) =>
             new Font(fontFamily ?? DefaultFont, (float)Math.Max(fontSize, 1), fontWeight >= FontWeights.Bold ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.Pixel);

@@ -184,6 +184,13 @@ namespace Bravevio.Tests
 
             var pie = Assert.IsType<PieSeries>(GraphModel(window).Series.Single());
             Assert.Equal(new[] { "SS400:200", "S45C:45.5" }, pie.Slices.Select(slice => $"{slice.Label}:{slice.Value}"));
+
+            // the histogram button of inventory files draws the summary as bars
+            window.Form.graphDialog.Close();
+            window.Click("buttonHistogram_Click");
+            var bars = GraphModel(window).Series.OfType<ColumnSeries>().ToList();
+            Assert.NotEmpty(bars);
+            Assert.Equal(new[] { 200d, 45.5 }, ((System.Collections.Generic.IEnumerable<ColumnItem>)bars.Single().ItemsSource).Select(item => item.Value));
         });
 
         [Fact]

@@ -16,7 +16,7 @@ namespace Bravevio.Tests
             public string Echo { get; set; }
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

@@ -23,6 +23,9 @@ namespace Bravevio.Tests
                 File.WriteAllText(Path.Combine(folder, string.Format(CultureInfo.InvariantCulture, "app_{0:yyyyMMdd}.log", today.AddDays(-days))), "old");
             }
 
+            // entries that other tests queued are written out first, into a folder of their own
+            Logger.Initialize("app_{0:yyyyMMdd}.log", Path.Combine(folder, "others"), null);
+            Stop();
             Logger.Initialize("app_{0:yyyyMMdd}.log", folder, 1);
             Assert.True(Logger.IsEnable);
             // an entry of an earlier day goes to that day's file; each change of day applies the retention
@@ -31,13 +34,7 @@ namespace Bravevio.Tests
             Logger.WriteWarning(CallerInfo.New(), "warn");
             Logger.WriteError(CallerInfo.New(), new InvalidOperationException("boom"));
             Logger.WriteDebug(CallerInfo.New(), "debug only");
-            Logger.Terminate();
-            for (var i = 0; i < 100 && Logger.IsEnable; i++)
-            {
-                Thread.Sleep(50);
-            }
-
-            Assert.False(Logger.IsEnable);
+            Stop();
             var todayFile = Path.Combine(folder, string.Format(CultureInfo.InvariantCulture, "app_{0:yyyyMMdd}.log", today));
             var lines = File.ReadAllLines(todayFile, Encoding.GetEncoding("shift_jis"));
             Assert.EndsWith(",Information,,,start 1", lines[0]);
@@ -47,6 +44,17 @@ namespace Bravevio.Tests
             var kept = Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name).ToArray();
             Assert.Equal(new[] { string.Format(CultureInfo.InvariantCulture, "app_{0:yyyyMMdd}.log", today.AddDays(-1)), Path.GetFileName(todayFile) }, kept);
             Directory.Delete(folder, true);
+        }
+
+        private static void Stop()
+        {
+            Logger.Terminate();
+            for (var i = 0; i < 100 && Logger.IsEnable; i++)
+            {
+                Thread.Sleep(50);
+            }
+
+            Assert.False(Logger.IsEnable);
         }
     }
 }

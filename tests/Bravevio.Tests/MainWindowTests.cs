@@ -94,8 +94,29 @@ namespace Bravevio.Tests
             Assert.Equal(6, window.Results.Rows.Count);
             Assert.Equal("[6件]", window.Get<ToolStripStatusLabel>("tssl_dataCounter").Text);
             Assert.Equal(new[] { "D003", "2024/04/02 A", "15.8" }, MainWindow.Row(window.Results.Rows[2]).Take(3));
+            Assert.Equal(new[] { "作業番号", "点検日", "内容", "－" }, new[] { window.Results, window.Totals }.SelectMany(grid => grid.Columns.Cast<DataGridViewColumn>().Take(2).Select(column => column.HeaderText)));
             var temperature = Column(window.Totals, "温度");
             Assert.Equal(new[] { "13.367", "15.8", "11.7" }, window.Totals.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[temperature].Value.ToString()));
+        });
+
+        [Fact]
+        public void DailyCheckRepeatedMeasurementFollowsItsOwnKey() => WithWindow(window =>
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bravevio-repeat-" + Guid.NewGuid().ToString("N"))).FullName;
+            var path = Path.Combine(folder, "日中_repeat.csv");
+            File.WriteAllLines(path, new[]
+            {
+                "作業番号,点検日,直,日付,回,カテゴリ,項目,下限,上限,入力値,結果",
+                "D1,2024/04/01,A,2024/04/01,1,設備A,温度,10,15,12.5,OK",
+                "D10,2024/04/01,B,2024/04/01,1,設備A,温度,10,15,13.1,OK",
+                "D1,2024/04/01,A,2024/04/01,2,設備A,温度,10,15,14.0,OK",
+            }, Encoding.GetEncoding("Shift_JIS"));
+            window.Drop(path);
+            window.ChooseCategories("設備A");
+            window.Click("buttonSearch_Click");
+
+            Assert.Equal(new[] { "D1,2024/04/01 A,12.5", "D1,2024/04/01 A,14.0", "D10,2024/04/01 B,13.1" }, window.Results.Rows.Cast<DataGridViewRow>().Select(row => string.Join(",", MainWindow.Row(row).Take(3))));
+            Directory.Delete(folder, true);
         });
 
         [Fact]
@@ -106,6 +127,16 @@ namespace Bravevio.Tests
             Assert.Equal(8, window.Get<CheckedListBox>("clbCondition2").Items.Count);
             Assert.Empty(window.Messages);
             Assert.Equal(new[] { "払出1", "払出3" }, window.Results.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value.ToString()));
+            Assert.Equal(new[] { "件名", "区分", "内容", "－" }, new[] { window.Results, window.Totals }.SelectMany(grid => grid.Columns.Cast<DataGridViewColumn>().Take(2).Select(column => column.HeaderText)));
+
+            // the items are the file's columns and belong to every category
+            Search(window, "紙着", "社外");
+            Assert.Equal(8, window.Get<CheckedListBox>("clbCondition2").Items.Count);
+            Assert.Equal(new[] { "払出2", "払出4" }, window.Results.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value.ToString()));
+            window.Get<CheckedListBox>("clbCondition1").SetItemChecked(1, false);
+            Application.DoEvents();
+            Assert.Empty(window.Get<CheckedListBox>("clbCondition2").Items);
+            Assert.Empty(window.Messages);
         });
 
         [Fact]
@@ -126,6 +157,10 @@ namespace Bravevio.Tests
             window.Click("buttonSearch_Click");
 
             Assert.Equal(new[] { "P001", "P003", "P004", "P005" }, window.Results.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value.ToString()));
+
+            window.Drop(MainWindow.Sample("日中"));
+            Assert.Empty(window.Messages);
+            Assert.Equal(2, window.Get<ListBox>("lbCondition1").Items.Count);
         });
 
         [Fact]
@@ -168,6 +203,13 @@ namespace Bravevio.Tests
             window.Results.Columns[Column(window.Results, "圧力")].Selected = true;
             window.Call("dgvSearchResult_MouseUp", window.Results, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             Assert.Equal(1.6, ((LineSeries)GraphModel(window).Series.Single()).Points.Max(point => point.Y));
+
+            // a selected column does not stop the next search or drop
+            window.Click("buttonSearch_Click");
+            window.Results.Columns[Column(window.Results, "圧力")].Selected = true;
+            Search(window, "日中", "設備A");
+            Assert.Equal(3, window.Messages.Count);
+            Assert.Equal(6, window.Results.Rows.Count);
         });
 
         [Fact]
@@ -241,7 +283,7 @@ namespace Bravevio.Tests
 
             window.Call("ToolStripMenuItem_AllCopy_Click", copy, EventArgs.Empty);
             var all = Clipboard.GetText().Split(new[] { "\r\n" }, StringSplitOptions.None);
-            Assert.Equal("\"内容\"\t\"－\"\t\"温度\"\t\"圧力\"", all[0]);
+            Assert.Equal("\"作業番号\"\t\"点検日\"\t\"温度\"\t\"圧力\"", all[0]);
             Assert.Equal("\"D001\"\t\"2024/04/01 A\"\t\"12.5\"\t\"1.2\"", all[1]);
 
             window.Results.Columns[Column(window.Results, "圧力")].Selected = true;

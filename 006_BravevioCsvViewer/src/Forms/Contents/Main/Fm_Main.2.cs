@@ -429,8 +429,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     dialog =>
                     {
                         // Results are copied back only on the OK path; closing leaves the previous
-                        // filter.
-                        this.filterDT = dialog.WorkType;
+                        // filter. The copy leaves behind the dialog's view of its working table,
+                        // whose row filter would break when CreateFilterDT rebuilds the columns.
+                        this.filterDT = dialog.WorkType.Copy();
                         this._sel1stCondition = dialog.Selecting1stCondition;
                     },
                     dialog => dialog.Close(),

@@ -407,6 +407,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                         // same count and order. The loop after row filling indexes both grids by
                         // the same i.
                         var dccalc = (DataGridViewColumn)dc.Clone();
+                        // Its own header cell, as Clone gives on Windows: Mono's clone shares dc's.
+                        dccalc.HeaderCell = (DataGridViewColumnHeaderCell)dc.HeaderCell.Clone();
                         dccalc.CellTemplate = templete;
                         dgvCalcResult.Columns.Add(dccalc);
 
@@ -627,6 +629,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                         dgvSearchResult.Columns.Add(dc);
 
                         var dccalc = (DataGridViewColumn)dc.Clone();
+                        // Its own header cell, as Clone gives on Windows: Mono's clone shares dc's.
+                        dccalc.HeaderCell = (DataGridViewColumnHeaderCell)dc.HeaderCell.Clone();
                         dccalc.CellTemplate = templete;
                         dgvCalcResult.Columns.Add(dccalc);
 

@@ -333,7 +333,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                             simKey = simKey + line[colNum[KeyName.AppendInfo]];
                         }
                         //挿入位置決定
-                        insertPos = dic.Count(x => x[KeyName.MainKey].StartsWith(mainKey));
+                        insertPos = dic.Count(x => x[KeyName.MainKey] == mainKey || x[KeyName.MainKey].StartsWith(mainKey + "_Duplicate_"));
                         simKey = simKey + "_Duplicate_" + insertPos;
 
 
@@ -346,7 +346,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                         string dateAndChoku = line[colNum[KeyName.Date]];
                         if (colNum.ContainsKey(KeyName.Choku))
                         {
-                            dateAndChoku = dateAndChoku + line[colNum[KeyName.Choku]];
+                            dateAndChoku = dateAndChoku + " " + line[colNum[KeyName.Choku]];
                         }
 
                         //日付と直をプロパティに追加する
@@ -874,6 +874,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     }
                 }
             }
+            // Windows redraws a cell whose style changes; Mono waits for the next repaint.
+            dgv.Invalidate();
         }
 
         private List<string> GetSummaryCondition(string condition)

@@ -291,11 +291,11 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 tabSearch.Text = "検索結果";
                 tssl_dataCounter.Text = "[件]";
                 // 讀懃ｴ｢邨先棡繝ｪ繧ｻ繝・ヨ
-                dgvSearchResult.Columns.Clear();
                 dgvSearchResult.Rows.Clear();
+                dgvSearchResult.Columns.Clear();
                 // 邨先棡繝ｪ繧ｻ繝・ヨ
-                dgvCalcResult.Columns.Clear();
                 dgvCalcResult.Rows.Clear();
+                dgvCalcResult.Columns.Clear();
                 // 讀懃ｴ｢譚｡莉ｶ繧帝・押蜑企勁
                 clbCondition1.DataSource = null;
                 clbCondition1.Items.Clear();
@@ -776,6 +776,15 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                         // visibility.
                         dr[PropertyName.IsVisible] = tmpBoo;
                     }
+                }
+            }
+            // Issued items are the file's columns, kept once under the first category, and belong
+            // to every category: they show while any category is checked.
+            if (Mode == Issued)
+            {
+                foreach (DataRow dr in conditionTable.Rows)
+                {
+                    dr[PropertyName.IsVisible] = clbCondition1.CheckedItems.Count > 0;
                 }
             }
             DataRow tmpDrRow = null;

@@ -34,6 +34,10 @@ namespace Bravevio.Tests
         private static int Column(DataGridView grid, string header) =>
             grid.Columns.Cast<DataGridViewColumn>().Single(column => column.HeaderText == header).Index;
 
+        /// <summary>The first two headers of the result grid, then of the totals grid.</summary>
+        private static string[] FirstHeaders(MainWindow window) =>
+            new[] { window.Results, window.Totals }.SelectMany(grid => grid.Columns.Cast<DataGridViewColumn>().Take(2).Select(column => column.HeaderText)).ToArray();
+
         private static PlotModel GraphModel(MainWindow window) =>
             (PlotModel)MainWindow.Field(window.Form.graphDialog, "_pModel");
 
@@ -94,7 +98,7 @@ namespace Bravevio.Tests
             Assert.Equal(6, window.Results.Rows.Count);
             Assert.Equal("[6件]", window.Get<ToolStripStatusLabel>("tssl_dataCounter").Text);
             Assert.Equal(new[] { "D003", "2024/04/02 A", "15.8" }, MainWindow.Row(window.Results.Rows[2]).Take(3));
-            Assert.Equal(new[] { "作業番号", "点検日", "内容", "－" }, new[] { window.Results, window.Totals }.SelectMany(grid => grid.Columns.Cast<DataGridViewColumn>().Take(2).Select(column => column.HeaderText)));
+            Assert.Equal(new[] { "作業番号", "点検日", "内容", "－" }, FirstHeaders(window));
             var temperature = Column(window.Totals, "温度");
             Assert.Equal(new[] { "13.367", "15.8", "11.7" }, window.Totals.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[temperature].Value.ToString()));
         });
@@ -127,7 +131,7 @@ namespace Bravevio.Tests
             Assert.Equal(8, window.Get<CheckedListBox>("clbCondition2").Items.Count);
             Assert.Empty(window.Messages);
             Assert.Equal(new[] { "払出1", "払出3" }, window.Results.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value.ToString()));
-            Assert.Equal(new[] { "件名", "区分", "内容", "－" }, new[] { window.Results, window.Totals }.SelectMany(grid => grid.Columns.Cast<DataGridViewColumn>().Take(2).Select(column => column.HeaderText)));
+            Assert.Equal(new[] { "件名", "区分", "内容", "－" }, FirstHeaders(window));
 
             // the items are the file's columns and belong to every category
             Search(window, "紙着", "社外");

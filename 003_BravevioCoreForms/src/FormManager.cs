@@ -167,19 +167,19 @@ namespace Bravevio.Core.Forms
 			if(x.HasValue && y.HasValue)
 			{
 				var formX = x.Value;
-				// The test compares against the working-area width alone and does not add the
-				// screen's X. If the form would run past that width, it opens to the left of x
-				// instead. For example, x=1800 with width 300 on a 1920-wide area gives 1500.
-				if(formX + form.Width > screen.WorkingArea.Width)
+				// If the form would run past the right edge of the working area, it opens to the
+				// left of x instead. For example, x=1800 with width 300 on a 1920-wide area at X 0
+				// gives 1500; on a second screen at X 1920 the same form fits at x=3600.
+				if(formX + form.Width > screen.WorkingArea.Right)
 				{
 					formX = formX - form.Width;
 				}
 				var formY = y.Value;
 				// The Y overflow clamps the form to the bottom edge instead of flipping it. For
-				// example, height 200 on a 1040-high area gives 840.
-				if(formY + form.Height > screen.WorkingArea.Height)
+				// example, height 200 on a 1040-high area at Y 0 gives 840.
+				if(formY + form.Height > screen.WorkingArea.Bottom)
 				{
-					formY = screen.WorkingArea.Height - form.Height;
+					formY = screen.WorkingArea.Bottom - form.Height;
 				}
 
 				form.Location = new System.Drawing.Point(formX, formY);
@@ -526,64 +526,75 @@ namespace Bravevio.Core.Forms
 				this._owner.Hide();
 			}
 
-			using(var form = new TForm())
+			try
 			{
-				lock(this._thisLock)
+				using(var form = new TForm())
 				{
-					// The item is registered with no actions, because the result handling and
-					// disposal happen inline here through ShowDialog and using.
-					this._showFormItems.Add(ShowFormItem.New(form, null, null));
-				}
-
-				// オーナーのスクリーン上にスクリーンを作る
-				SetShowScreen(this._owner, form);
-
-				// 設定用アクションを実行
-				actionToSetParameters?.Invoke(form);
-
-				// Parameters are set after positioning here, while the modeless path sets them
-				// before positioning.
-				this._actionWriteLog?.Invoke(CallerInfo.New(), $"{GetFormTitle(form)}を表示します。");
-
-				// 子コントロールを表示
-				var result = form.ShowDialog(this._owner);
-
-				// ShowDialog blocks until the dialog closes, so everything below runs after the
-				// user has finished.
-				this._actionWriteLog?.Invoke(CallerInfo.New(), $"{GetFormTitle(form)}を終了しました。result={result}");
-
-				lock(this._thisLock)
-				{
-					// The item is removed before the callbacks run, so a callback can open the
-					// same form type again.
-					var showForm = this._showFormItems.Where(item => object.Equals(item.ShowForm, form)).FirstOrDefault();
-					if(showForm != null)
+					lock(this._thisLock)
 					{
-						this._showFormItems.Remove(showForm);
+						// The item is registered with no actions, because the result handling and
+						// disposal happen inline here through ShowDialog and using.
+						this._showFormItems.Add(ShowFormItem.New(form, null, null));
+					}
+
+					DialogResult result;
+					try
+					{
+						// オーナーのスクリーン上にスクリーンを作る
+						SetShowScreen(this._owner, form);
+
+						// 設定用アクションを実行
+						actionToSetParameters?.Invoke(form);
+
+						// Parameters are set after positioning here, while the modeless path sets them
+						// before positioning.
+						this._actionWriteLog?.Invoke(CallerInfo.New(), $"{GetFormTitle(form)}を表示します。");
+
+						// 子コントロールを表示
+						result = form.ShowDialog(this._owner);
+
+						// ShowDialog blocks until the dialog closes, so everything below runs after the
+						// user has finished.
+						this._actionWriteLog?.Invoke(CallerInfo.New(), $"{GetFormTitle(form)}を終了しました。result={result}");
+					}
+					finally
+					{
+						lock(this._thisLock)
+						{
+							// The item is removed before the callbacks run, so a callback can open the
+							// same form type again; a parameter action that throws removes it as well.
+							var showForm = this._showFormItems.Where(item => object.Equals(item.ShowForm, form)).FirstOrDefault();
+							if(showForm != null)
+							{
+								this._showFormItems.Remove(showForm);
+							}
+						}
+					}
+
+					// 結果を基にしたアクションを処理する
+					if(result == DialogResult.Yes || result == DialogResult.OK)
+					{
+						actionToYesOk?.Invoke(form);
+					}
+					else if(result == DialogResult.No)
+					{
+						actionToNo?.Invoke(form);
+					}
+					else
+					{
+						actionToCancel?.Invoke(form);
 					}
 				}
-
-				// 結果を基にしたアクションを処理する
-				if(result == DialogResult.Yes || result == DialogResult.OK)
-				{
-					actionToYesOk?.Invoke(form);
-				}
-				else if(result == DialogResult.No)
-				{
-					actionToNo?.Invoke(form);
-				}
-				else
-				{
-					actionToCancel?.Invoke(form);
-				}
 			}
-
-			// 子コントロール呼び出し時にオーナーを非表示にした場合はオーナー表示
-			if(isOwnerHide)
+			finally
 			{
-				// Runs after the using block, so the owner reappears only after the form has been
-				// disposed.
-				this._owner.Show();
+				// 子コントロール呼び出し時にオーナーを非表示にした場合はオーナー表示
+				if(isOwnerHide)
+				{
+					// Runs after the using block, so the owner reappears only after the form has been
+					// disposed, also when an action throws.
+					this._owner.Show();
+				}
 			}
 		}
 
@@ -684,10 +695,12 @@ namespace Bravevio.Core.Forms
 				var showForm = this._showFormItems.Where(item => object.Equals(item.ShowForm.GetType(), typeof(TForm))).FirstOrDefault();
 				if(showForm != null)
 				{
-					// Closing through the manager runs only the dispose action. The FormClosed
-					// handler is unhooked before Dispose, so the result callbacks do not run.
-					showForm.Close();
+					// Closing through the manager runs the result action, which reaches the cancel
+					// callback and shows a hidden owner again, then the dispose action. The
+					// FormClosed handler is unhooked before Dispose, so nothing runs twice.
 					this._showFormItems.Remove(showForm);
+					showForm.Result();
+					showForm.Close();
 				}
 			}
 		}
@@ -697,8 +710,8 @@ namespace Bravevio.Core.Forms
 		/// </summary>
 		public void ClearChildForm()
 		{
-			// The result callbacks are skipped here as well; each form is only unhooked and
-			// disposed.
+			// Unlike CloseForm, the result callbacks are skipped here; each form is only unhooked
+			// and disposed.
 			lock(this._thisLock)
 			{
 				foreach(var showForm in this._showFormItems)

@@ -50,8 +50,11 @@ namespace Bravevio.Tests
                 Show();
                 manager.CloseForm<Child>();
                 Assert.Empty(Application.OpenForms.OfType<Child>());
-                Assert.Equal(new[] { "yes", "no", "cancel" }, results);
+                Assert.Equal(new[] { "yes", "no", "cancel", "cancel" }, results);
 
+                // a parameter action that throws leaves no dialog behind and shows the hidden owner
+                Assert.Throws<InvalidOperationException>(() => manager.ShowDialog<Child>(child => throw new InvalidOperationException(), null, null, null, true));
+                Assert.True(owner.Form.Visible);
                 manager.ShowDialog<Child>(child => child.Shown += (sender, e) => child.DialogResult = DialogResult.Yes, child => results.Add("dialog yes"));
                 Assert.Equal("dialog yes", results.Last());
 
@@ -102,14 +105,31 @@ namespace Bravevio.Tests
                 grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Name" });
                 form.Controls.Add(grid);
                 form.Show();
-                grid.SetDataSource(new List<Item> { new Item { Name = "A" }, new Item { Name = "B" } });
+                var items = new List<Item> { new Item { Name = "A" }, new Item { Name = "B" } };
+                grid.SetDataSource(items);
 
+                Assert.Equal(2, items.Count);
                 Assert.True(grid.Rows.Count > 2);
                 Assert.Equal(new[] { "A", "B" }, grid.GetDataSource<Item>().Select(item => item.Name));
                 Assert.Equal("B", grid.GetRowBoundItem<Item>(1).Name);
                 Assert.Null(grid.GetRowBoundItem<Item>(2));
                 Assert.True(grid.Rows[2].ReadOnly);
                 Assert.Null(grid.GetRowBoundItem<Item>(99));
+                grid.SetDataSource(new[] { new Item { Name = "C" } });
+                Assert.Equal("C", grid.GetDataSource<Item>().Single().Name);
+
+                // a grid filled by hand keeps its own moves
+                var unbound = new CustomDataGridView { Dock = DockStyle.Fill };
+                unbound.Columns.Add("Name", "Name");
+                unbound.Rows.Add("x");
+                unbound.Rows.Add("y");
+                form.Controls.Add(unbound);
+                unbound.BringToFront();
+                unbound.CurrentCell = unbound[0, 0];
+                var down = new KeyEventArgs(Keys.Down);
+                typeof(CustomDataGridView).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(unbound, new object[] { down });
+                Assert.False(down.SuppressKeyPress);
+                Assert.True(unbound.Rows[0].Selected || unbound.Rows[1].Selected);
             }
         });
 
@@ -145,7 +165,61 @@ namespace Bravevio.Tests
                 Assert.True(cell.IsSameValue(0, "1"));
                 Assert.False(cell.IsSameValue(2, "1"));
             }
+
+            // each item is painted over the columns and rows it spans, at either level
+            using (var form = new Form { ClientSize = new Size(600, 200) })
+            {
+                var grid = new DataGridView { Dock = DockStyle.Fill, RowHeadersVisible = false, AllowUserToAddRows = false, ColumnHeadersHeight = 60, ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing };
+                // (text, column span, row span) of the upper and the lower item of each column
+                var layout = new[]
+                {
+                    new[] { ("A", 2, 1), ("B", 2, 1) },
+                    new[] { ((string)null, 0, 1), (null, 0, 1) },
+                    new[] { ("D", 2, 1), ("F", 1, 1) },
+                    new[] { (null, 0, 1), ("G", 1, 1) },
+                    new[] { ("E", 1, 2), (null, 1, 0) },
+                };
+                foreach (var items in layout)
+                {
+                    var column = new DataGridViewMargeTextBoxColumn { Width = 100, HeaderCell = new RecordingHeaderCell() };
+                    foreach (var (text, columnSpan, rowSpan) in items)
+                    {
+                        column.HeaderCellItems.Add(new DataGridViewHeaderCellItem { Text = text, ColumnSpan = columnSpan, RowSpan = rowSpan });
+                    }
+
+                    grid.Columns.Add(column);
+                }
+
+                form.Controls.Add(grid);
+                form.Show();
+                Application.DoEvents();
+                using (var image = new Bitmap(form.ClientSize.Width, form.ClientSize.Height))
+                {
+                    grid.DrawToBitmap(image, new Rectangle(Point.Empty, image.Size));
+                }
+
+                var painted = grid.Columns.Cast<DataGridViewColumn>().SelectMany(column => ((RecordingHeaderCell)column.HeaderCell).Painted).GroupBy(item => item.Key).ToDictionary(group => group.Key, group => group.Last().Value);
+                Assert.Equal(new[] { "A", "B", "D", "E", "F", "G" }, painted.Keys.OrderBy(text => text));
+                Assert.Equal(new[] { 200, 200, 200, 100, 100, 100 }, new[] { "A", "B", "D", "E", "F", "G" }.Select(text => painted[text].Width));
+                Assert.True(painted["E"].Height > painted["F"].Height + 10, $"{painted["E"]} beside {painted["F"]}");
+            }
         });
+
+        /// <summary>Keeps where each header item's text was painted.</summary>
+        public class RecordingHeaderCell : DataGridViewMargeColumnHeaderCell
+        {
+            public List<KeyValuePair<string, Rectangle>> Painted { get; } = new List<KeyValuePair<string, Rectangle>>();
+
+            protected override void PaintContent(Graphics graphics, Rectangle clipBounds, int rowIndex, Rectangle bounds, DataGridViewCellStyle cellStyle, string text)
+            {
+                if (!string.IsNullOrEmpty(text))
+                {
+                    this.Painted.Add(new KeyValuePair<string, Rectangle>(text, bounds));
+                }
+
+                base.PaintContent(graphics, clipBounds, rowIndex, bounds, cellStyle, text);
+            }
+        }
 
         [Fact]
         public void SplitCellsStackTheirRows() => Ui.Run(() =>

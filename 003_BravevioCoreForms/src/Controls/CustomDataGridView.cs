@@ -172,13 +172,13 @@ namespace Bravevio.Core.Forms.Controls
         }
 
         /// <summary>
-        /// Pads the list with null rows so the visible area is always filled; the padding rows are
-        /// made read-only.
+        /// Pads a copy of the list with null rows so the visible area is always filled; the padding
+        /// rows are made read-only. The caller's list is left as it is.
         /// </summary>
         public void SetDataSource<TItem>(IList<TItem> source) where TItem : class
         {
             _isCustomMode = true;
-            var bindingList = new BindingList<TItem>(source);
+            var bindingList = new BindingList<TItem>(source.ToList());
             // Measured before binding; Max rounds up so a partly visible row also gets a blank
             // row.
             var (beforeMin, beforeMax) = DisplayedRowCount();
@@ -292,10 +292,16 @@ namespace Bravevio.Core.Forms.Controls
 
         /// <summary>
         /// Keeps Down, Enter and PageDown from landing on padding rows; the key is suppressed so
-        /// the grid's own move does not also happen.
+        /// the grid's own move does not also happen. A grid never given SetDataSource moves as usual.
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            if (!_isCustomMode)
+            {
+                base.OnKeyDown(e);
+                return;
+            }
+
             void actionToSet(int rowIndex)
             {
                 if (rowIndex >= Rows.Count)

@@ -169,7 +169,9 @@ namespace Bravevio.Core.Forms.Controls
                     {
                         var colIndex = column.Index + 0;
                         var searchIndex = headerItemIndex;
-                        for (var spans = 0; spans < headerItem.ColumnSpan;)
+                        // The own column is already in cellWidth, so ColumnSpan - 1 more columns
+                        // are added.
+                        for (var spans = 1; spans < headerItem.ColumnSpan;)
                         {
                             DataGridViewColumn target = null;
                             var isRowSpanRange = false;
@@ -179,8 +181,9 @@ namespace Bravevio.Core.Forms.Controls
                                 column.HeaderCellItems.ForEach(item =>
                                 {
                                     // This becomes set when searchIndex falls inside the row span
-                                    // of an item above it.
-                                    isRowSpanRange |= index < searchIndex && !(searchIndex > index + item.RowSpan);
+                                    // of an item above it: an item at row 0 with RowSpan 2 covers
+                                    // row 1, and one with RowSpan 1 covers no row below it.
+                                    isRowSpanRange |= index < searchIndex && searchIndex < index + item.RowSpan;
                                     index++;
                                 });
                                 if (isRowSpanRange)
@@ -202,17 +205,17 @@ namespace Bravevio.Core.Forms.Controls
                                 continue;
                             }
                             cellWidth += target?.Width ?? 0;
-                            // Only a match at the top item counts toward ColumnSpan. A match at a
-                            // lower row widens the cell without counting.
-                            spans += searchIndex > 0 ? 0 : 1;
+                            // Every match counts toward ColumnSpan, at whichever row it was found.
+                            spans += 1;
                         }
                     }
                     else
                     {
-                        if (headerItem.RowSpan >= 2 || headerItem.ColumnSpan == 0)
+                        if (headerItem.RowSpan == 0 || headerItem.ColumnSpan == 0)
                         {
-                            // An item that spans rows only, or is hidden by a span of 0, is left
-                            // unpainted here; the next item still takes the next row.
+                            // An item hidden by a span of 0 is left unpainted here; the next item
+                            // still takes the next row. An item that spans rows is painted with
+                            // the height worked out above.
                             headerItemIndex++;
                             return;
                         }

@@ -64,9 +64,11 @@ namespace Bravevio.Core.Forms.Controls
         public override object Clone()
         {
             // The clone shares the same HeaderCellItems list instance, so a change to the list in
-            // either column shows in both.
+            // either column shows in both. The constructor resets the merge setting, so it is
+            // copied back.
             var target = ((DataGridViewMargeTextBoxColumn)base.Clone());
             target.HeaderCellItems = this.HeaderCellItems;
+            target.MargeRepeatedCellValue = this.MargeRepeatedCellValue;
             return target;
         }
 

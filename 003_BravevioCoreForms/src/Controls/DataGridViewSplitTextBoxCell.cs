@@ -413,7 +413,10 @@ namespace Bravevio.Core.Forms.Controls
                 // Moving the border up and left by one pixel lines it up with the neighbouring
                 // boxes, so shared edges overlap instead of doubling.
                 borderBounds.Offset(-1, -1);
-                graphics.DrawRectangle(new Pen(this.DataGridView?.GridColor ?? SystemColors.ControlDarkDark), borderBounds);
+                using (var pen = new Pen(this.DataGridView?.GridColor ?? SystemColors.ControlDarkDark))
+                {
+                    graphics.DrawRectangle(pen, borderBounds);
+                }
                 graphics.Clip = saveClip;
             }
         }

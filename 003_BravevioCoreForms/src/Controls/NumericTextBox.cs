@@ -71,7 +71,7 @@ namespace Bravevio.Core.Forms.Controls
                     e.SuppressKeyPress = true;
                 }
             }
-            else if ((((int)e.KeyCode) >= 48) && (((int)e.KeyCode) <= 57))
+            else if (!e.Shift && (((int)e.KeyCode) >= 48) && (((int)e.KeyCode) <= 57))
             {
                 // 特段の処理なし
             }
@@ -79,15 +79,16 @@ namespace Bravevio.Core.Forms.Controls
             {
                 // 特段の処理なし
             }
-            else if ((e.KeyCode == Keys.Subtract) || (e.KeyCode == Keys.Decimal) ||
-                     (e.KeyCode == Keys.OemMinus) || (e.KeyCode == Keys.OemPeriod))
+            else if (!e.Shift && ((e.KeyCode == Keys.Subtract) || (e.KeyCode == Keys.Decimal) ||
+                     (e.KeyCode == Keys.OemMinus) || (e.KeyCode == Keys.OemPeriod)))
             {
                 // 特段の処理なし
             }
             else
             {
                 // Digits (main row and keypad), minus, period and the navigation and editing keys
-                // above are the only keys that get here unsuppressed.
+                // above are the only keys that get here unsuppressed; with Shift held, the digit,
+                // minus and period keys type symbols and are suppressed too.
                 e.SuppressKeyPress = true;
             }
 

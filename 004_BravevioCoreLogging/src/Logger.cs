@@ -589,15 +589,16 @@ namespace Bravevio.Core.Logging
             {
                 lock (_thisLock)
                 {
-                    // The queue is copied and cleared under the lock. The write also runs inside
-                    // the lock, so callers that queue entries wait while disk writes happen.
+                    // The queue is copied, written and then cleared under the lock, so callers that
+                    // queue entries wait while disk writes happen. A write that throws (a locked
+                    // file, a full disk) leaves the entries queued for the next tick.
                     if (_outputQueue.Any())
                     {
                         List<LogEntry> list = new List<LogEntry>();
                         list.AddRange(_outputQueue);
-                        _outputQueue.Clear();
 
                         WriteLogFile(list);
+                        _outputQueue.Clear();
                     }
 
                     ActionToPeriodic(false);

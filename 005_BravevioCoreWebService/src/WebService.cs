@@ -82,14 +82,16 @@ namespace Bravevio.Core.WebService
             }
 
             // GetResponse itself throws WebException on most error statuses; the check below
-            // covers any other non-OK reply, such as 204.
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-            if (response.StatusCode != System.Net.HttpStatusCode.OK)
-                throw new Exception("サーバーでエラーが発生しました。StatusCode=" + response.StatusCode + " StatusDescription=" + response.StatusDescription);
-            using (Stream responseStream = response.GetResponseStream())
-            using (StreamReader streamReader = new StreamReader(responseStream))
+            // covers any other non-OK reply, such as 204. The response is closed either way.
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
             {
-                return streamReader.ReadToEnd();
+                if (response.StatusCode != System.Net.HttpStatusCode.OK)
+                    throw new Exception("サーバーでエラーが発生しました。StatusCode=" + response.StatusCode + " StatusDescription=" + response.StatusDescription);
+                using (Stream responseStream = response.GetResponseStream())
+                using (StreamReader streamReader = new StreamReader(responseStream))
+                {
+                    return streamReader.ReadToEnd();
+                }
             }
         }
 

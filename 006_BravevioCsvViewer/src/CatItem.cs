@@ -35,7 +35,7 @@ namespace Bravevio.CsvViewer
       public override int GetHashCode()
       {
          // categoryとitemのハッシュ値でXorを取ったものをハッシュ値とする。
-         return this.category.GetHashCode() ^ this.item.GetHashCode();
+         return (this.category?.GetHashCode() ?? 0) ^ (this.item?.GetHashCode() ?? 0);
       }
    }
 }

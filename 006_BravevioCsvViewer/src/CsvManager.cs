@@ -54,8 +54,8 @@ namespace Bravevio.CsvViewer
                for (int i = 0; i < data.Length; i++)
                {
                   // Only the outer quotes are stripped; a field that itself contained a comma has
-                  // already been split apart above.
-                  if (data[i].StartsWith("\"") && data[i].EndsWith("\""))
+                  // already been split apart above, and a piece that is a lone quote is kept.
+                  if (data[i].Length >= 2 && data[i].StartsWith("\"") && data[i].EndsWith("\""))
                   {
                      data[i] = data[i].Substring(1, data[i].Length - 2);
                   }

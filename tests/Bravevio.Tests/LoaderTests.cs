@@ -36,9 +36,9 @@ namespace Bravevio.Tests
             DataManager.BootMode = null;
         }
 
-        private void Start(string mode, string application)
+        private void Start(string mode, string application, int? port = null)
         {
-            ViewerStartTests.WriteSettings("SERVER_NAME,127.0.0.1", $"PORT_NO,{_port}", "SERVICE_NAME,csvviewer", "UPLOAD_SIZE,1048576", $"BOOT_MODE,{mode}", $"APPKN_ID,{application}");
+            ViewerStartTests.WriteSettings("SERVER_NAME,127.0.0.1", $"PORT_NO,{port ?? _port}", "SERVICE_NAME,csvviewer", "UPLOAD_SIZE,1048576", $"BOOT_MODE,{mode}", $"APPKN_ID,{application}");
             Assert.Equal(1, DataManager.Initialize());
         }
 
@@ -141,6 +141,63 @@ namespace Bravevio.Tests
                     Assert.Equal(new[] { "2024/04/01-A:12.5:OK", "2024/04/01-B:13.1:OK", "2024/04/02-A:29.8:NG" }, temperatures);
                 }
             });
+        }
+
+        [Fact]
+        public void SearchTextAndParametersReachTheQueryAndFailedListsAreReported()
+        {
+            var data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bravevio-master-" + Guid.NewGuid().ToString("N"))).FullName;
+            foreach (var file in Directory.GetFiles(StandInData))
+            {
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
+            }
+
+            // a text box in the search panel, and a parameter combo first in its panel (both panels number from 1)
+            File.AppendAllLines(Path.Combine(data, "master.csv"), new[]
+            {
+                "T01,41,1,,SEARCH,1,L41,41,SELECT,,,,get_combo,RPT_TYPE,report_types,RPT_NM,RPT_CD,200,4,0,0,0,,,0,0,0,帳票種別,",
+                "T01,42,1,,SEARCH,0,L42,42,TEXT,,10,W002,,WORK_NO,,,,200,4,1,0,0,,,0,0,0,作業番号,",
+                "T01,43,1,SBT1,IMAGE,0,L43,43,SELECT,,,L1,get_combo,LINE_CD,lines,LINE_NM,LINE_CD,200,4,0,0,0,,,0,0,0,ライン,",
+                "T01,44,1,SBT1,IMAGE,0,L44,44,TEXT,PLUS,10,,,ROUND,,,,200,4,1,0,0,,,0,0,0,回,",
+                "T01,45,1,SBT1,IMAGE,0,L45,45,SQL_SENTENCE1,,,,getDairyCheckCsv,,,,,200,4,0,0,0,,,0,0,0,帳票データ,",
+            });
+            File.AppendAllLines(Path.Combine(data, "report_types.csv"), new[] { "T1,日常点検(生データ),SBT1,T01" });
+            var port = WebServiceTests.FreePort();
+            var server = new WebApiServer(port, data);
+            Start("DB", "T01", port);
+            Ui.Run(() =>
+            {
+                using (var loader = new FormDriver<FmDBLoader>(new FmDBLoader()))
+                {
+                    var search = loader.Get<CustomPanel>("panelSearchParam");
+                    var parameters = loader.Get<CustomPanel>("panelParameterParent");
+                    Choose(loader, Combo(search, 0), "日常点検(生データ)");
+                    bool Refused(char key)
+                    {
+                        var e = new KeyPressEventArgs(key);
+                        typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(parameters.Controls.OfType<CustomTextBox>().Single(), new object[] { e });
+                        return e.Handled;
+                    }
+
+                    Assert.True(Refused('a'));
+                    Assert.False(Refused('1'));
+
+                    var raw = Open(loader, "日常点検(生データ)");
+                    Assert.Equal(new[] { "W002", "W002" }, raw.Rows.Skip(1).Select(row => row[0]));
+                    Assert.Empty(loader.Messages);
+
+                    // with the server gone, the lists that fail are reported and the form stays usable
+                    server.Dispose();
+                    Choose(loader, Combo(search, 0), string.Empty);
+                    Choose(loader, Combo(search, 0), "日常点検(生データ)");
+                    loader.WaitFor(() => loader.Messages.Any());
+                    Assert.Equal("コンボボックス項目の取得に失敗しました", loader.Messages.First());
+                    loader.Click("buttonToOK_Click");
+                    Assert.True(loader.Form.Enabled);
+                    Assert.True(loader.Messages.Count >= 2, string.Join("|", loader.Messages));
+                }
+            });
+            Directory.Delete(data, true);
         }
 
         [Fact]

@@ -124,6 +124,57 @@ namespace Bravevio.Tests
         });
 
         [Fact]
+        public void ProductionRecordKeyWithoutAppendInfoGetsItsOwnRow() => WithWindow(window =>
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bravevio-append-" + Guid.NewGuid().ToString("N"))).FullName;
+            var path = Path.Combine(folder, "生産_append.csv");
+            File.WriteAllLines(path, new[]
+            {
+                "作業番号,作業開始日,作業終了日,作業者,作業種別1,作業種別2,設備,ライン,カテゴリ,補足情報,項目,下限,上限,入力値,結果",
+                "P001,2024/04/01 08:00,2024/04/01 17:00,山田,成形,通常,M1,L1,寸法,ロット1,長さ,99,101,100.2,OK",
+                "P001,2024/04/01 08:00,2024/04/01 17:00,山田,成形,通常,M1,L1,寸法,,長さ,99,101,99.8,OK",
+            }, Encoding.GetEncoding("Shift_JIS"));
+            window.Drop(path);
+            window.ChooseCategories("寸法");
+            window.Click("buttonSearch_Click");
+
+            Assert.Empty(window.Messages);
+            Assert.Equal(new[] { "P001", "P001" }, window.Results.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value.ToString()));
+            Directory.Delete(folder, true);
+        });
+
+        [Fact]
+        public void QuotedFieldsEndingInACommaLoad() => WithWindow(window =>
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bravevio-quoted-" + Guid.NewGuid().ToString("N"))).FullName;
+            var path = Path.Combine(folder, "紙着_quoted.csv");
+            File.WriteAllLines(path, new[]
+            {
+                "件名,区分,発行日,処理日,品名,ロットNo,タイプ,数量(個),費用(円),異常事由",
+                "払出1,社内,2024/04/01,2024/04/02,部品A,L100,T1,10,5000,\"キズ,\"",
+            }, Encoding.GetEncoding("Shift_JIS"));
+            window.Drop(path);
+
+            Assert.Empty(window.Messages);
+            Assert.Equal("紙着_quoted.csv", window.Get<TabPage>("tabSearch").Text);
+            Directory.Delete(folder, true);
+        });
+
+        [Fact]
+        public void InventoryHostDataIsFilteredByItsColumns() => Ui.Run(() =>
+        {
+            var data = CsvViewer.CsvManager.GetCsvDataFromPath(MainWindow.Sample("在庫主材"));
+            string[] Types(MainWindow window) => ((DataTable)MainWindow.Field(window.Form, "filterDT")).Rows.Cast<DataRow>().Select(row => row["Type1"].ToString()).Distinct().ToArray();
+            using (var dropped = new MainWindow())
+            using (var hosted = new MainWindow(data, "在庫主材_host"))
+            {
+                dropped.Drop(MainWindow.Sample("在庫主材"));
+                Assert.Contains("ステータス", Types(dropped));
+                Assert.Equal(Types(dropped), Types(hosted));
+            }
+        });
+
+        [Fact]
         public void IssuedListCategoriesReachTheSecondList() => WithWindow(window =>
         {
             Search(window, "紙着", "社内");
@@ -260,6 +311,8 @@ namespace Bravevio.Tests
                 bins.Text = string.Empty;
                 MainWindow.Invoke(dialog, "buttonToOK_Click", null, EventArgs.Empty);
                 low.Text = "11.7";
+                bins.Text = "1";
+                MainWindow.Invoke(dialog, "buttonToOK_Click", null, EventArgs.Empty);
                 bins.Text = "10";
                 MainWindow.Invoke(dialog, "buttonToOK_Click", null, EventArgs.Empty);
             });
@@ -271,8 +324,40 @@ namespace Bravevio.Tests
             });
             window.Click("buttonHistogram_Click");
 
-            Assert.Equal(new[] { "[MAX]数値以外の{0}が入力されました。", "下限値＞上限値 範囲指定が正しくありません。", "[分割数]整数でない値が入力されました。", "{0}を選択してください。" }, window.Messages);
+            Assert.Equal(new[] { "[MAX]数値以外の{0}が入力されました。", "下限値＞上限値 範囲指定が正しくありません。", "[分割数]整数でない値が入力されました。", "{0}を選択してください。", "[分割数]整数でない値が入力されました。" }, window.Messages);
             Assert.Equal(new double[] { 1, 1, 1, 1, 0, 0, 1, 0, 0, 1 }, counts);
+        });
+
+        [Fact]
+        public void HistogramUnderACommaDecimalCulture() => WithWindow(window =>
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Search(window, "日中", "設備A");
+                window.Results.Columns[Column(window.Results, "温度")].Selected = true;
+                string[] labels = null;
+                double[] counts = null;
+                window.WhenShown<FmHistParamInput>(dialog => MainWindow.Invoke(dialog, "buttonToOK_Click", null, EventArgs.Empty));
+                window.WhenShown<FmHistogram>(histogram =>
+                {
+                    var model = ((PlotView)MainWindow.Field(histogram, "pvHistogram")).Model;
+                    labels = ((System.Collections.Generic.IEnumerable<string>)model.Axes.OfType<OxyPlot.Axes.CategoryAxis>().Single().ItemsSource).ToArray();
+                    counts = ((System.Collections.Generic.IEnumerable<ColumnItem>)model.Series.OfType<ColumnSeries>().Single().ItemsSource).Select(item => item.Value).ToArray();
+                    histogram.Close();
+                });
+                window.Click("buttonHistogram_Click");
+
+                Assert.Empty(window.Messages);
+                Assert.Equal(10, counts.Length);
+                Assert.Equal(6, counts.Sum());
+                Assert.Contains(labels, label => label.Contains(","));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         });
 
         [Fact]
@@ -293,6 +378,13 @@ namespace Bravevio.Tests
             window.Results.Columns[Column(window.Results, "圧力")].Selected = true;
             window.Call("ToolStripMenuItem_SelectCopy_Click", copy, EventArgs.Empty);
             Assert.StartsWith("\"圧力\"\r\n\"1.2\"\r\n\"1.4\"\r\n", Clipboard.GetText());
+
+            // a cell without a value is copied as an empty field
+            window.Results.Rows[0].Cells[Column(window.Results, "圧力")].Value = null;
+            window.Call("ToolStripMenuItem_AllCopy_Click", copy, EventArgs.Empty);
+            Assert.Equal("\"D001\"\t\"2024/04/01 A\"\t\"12.5\"\t\"\"", Clipboard.GetText().Split(new[] { "\r\n" }, StringSplitOptions.None)[1]);
+            window.Call("ToolStripMenuItem_SelectCopy_Click", copy, EventArgs.Empty);
+            Assert.StartsWith("\"圧力\"\r\n\"\"\r\n\"1.4\"\r\n", Clipboard.GetText());
         });
 
         [Fact]

@@ -220,7 +220,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
             }
 
             //バーグラフのY軸を設定する処理
-            _pModel.Axes.Add(new LinearAxis { Position = AxisPosition.Left, MajorGridlineStyle = LineStyle.Automatic, Maximum = cntList.Max() * (1.2) });
+            // With no bars the axis keeps its automatic range (NaN).
+            _pModel.Axes.Add(new LinearAxis { Position = AxisPosition.Left, MajorGridlineStyle = LineStyle.Automatic, Maximum = cntList.Any() ? cntList.Max() * (1.2) : double.NaN });
 
             _pModel.Axes.Add(new CategoryAxis { Position = AxisPosition.Bottom, ItemsSource = containers });
 
@@ -463,13 +464,12 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
                 };
                 lineSeries.MarkerType = MarkerType.Circle;
                 // Column 0 holds the series name, so values start at index 1. That keeps the X
-                // value equal to the label index used by the formatter. Empty cells are skipped
-                // and leave gaps; any other non-numeric text makes Double.Parse throw.
+                // value equal to the label index used by the formatter. Empty and non-numeric
+                // cells are skipped and leave gaps.
                 for (int i = 1; i < list.Count; i++)
                 {
-                    if (!string.IsNullOrEmpty(list[i]))
+                    if (Double.TryParse(list[i], out var value))
                     {
-                        var value = Double.Parse(list[i]);
                         lineSeries.Points.Add(new DataPoint(i, value));
                         // min and max are tracked across all series, so the Y axis covers every
                         // line together.
@@ -553,15 +553,19 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
         /// <param name="scope"></param>
         private void SetLineYAxisScope(double min, double max, LinearAxis linerYAxis, double scope)
         {
+            // With no points at all, min and max are still the double sentinels; the axis then
+            // keeps its automatic range.
+            if (min > max)
+            {
+                return;
+            }
             // When every value is equal, the axis is scaled by 10% around that value instead of
-            // padded by the range. If all values are negative, for example -5, this gives a
-            // Maximum of -5.5 and a Minimum of about -4.55, so Maximum ends up below Minimum. If
-            // there were no points at all, min and max are still the double sentinels and this
-            // branch applies to them.
+            // padded by the range: 5 gives about 4.55 to 5.5, -5 gives -5.5 to about -4.55, and 0
+            // gives -1 to 1.
             if (max.Equals(min))
             {
-                linerYAxis.Maximum = max * 1.1;
-                linerYAxis.Minimum = min / 1.1;
+                linerYAxis.Maximum = max == 0 ? 1 : Math.Max(max * 1.1, max / 1.1);
+                linerYAxis.Minimum = min == 0 ? -1 : Math.Min(min * 1.1, min / 1.1);
             }
             else
             {
@@ -569,10 +573,10 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
                 // the axis runs from -10 to 110 and graphMid is 50.
                 linerYAxis.Maximum = max + (max - min) / 10;
                 linerYAxis.Minimum = min - (max - min) / 10;
-                this.graphMax = linerYAxis.Maximum;
-                this.graphMin = linerYAxis.Minimum;
-                this.graphMid = (graphMax - graphMin) / 2 + graphMin;
             }
+            this.graphMax = linerYAxis.Maximum;
+            this.graphMin = linerYAxis.Minimum;
+            this.graphMid = (graphMax - graphMin) / 2 + graphMin;
             // The zoom keeps the centre fixed and divides the half-height by scope. With -10..110
             // and scope 2 the axis becomes 20..80; with scope 0.5 it becomes -70..170.
             if (scope != 1)
@@ -655,9 +659,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
                 lineSeries.MarkerType = MarkerType.Circle;
                 for (int i = 1; i < list.Count; i++)
                 {
-                    if (!string.IsNullOrEmpty(list[i]))
+                    if (Double.TryParse(list[i], out var value))
                     {
-                        var value = Double.Parse(list[i]);
                         // Convert.ToDateTime parses the whole header cell, time included, so the
                         // column headers must hold full date-times.
                         lineSeries.Points.Add(new DataPoint(

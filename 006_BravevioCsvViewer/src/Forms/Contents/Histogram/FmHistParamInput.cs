@@ -98,7 +98,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Histogram
         {
             double result;
             // 数値か判定する
-            if (!double.TryParse(((TextBox)sender).Text, out result))
+            // An empty box and a lone minus sign are input on its way to a number.
+            var text = ((TextBox)sender).Text;
+            if (text != "" && text != "-" && !double.TryParse(text, out result))
             {
                 // 空白（ビープ音を鳴らす）
                 MessageBox.Show(Properties.Resources.MsgNotNumeric,
@@ -232,6 +234,15 @@ namespace Bravevio.CsvViewer.Forms.Contents.Histogram
                 !int.TryParse(txtDivCnt.Text, out divCount))
             {
                 MessageBox.Show(Properties.Resources.MsgNotNumeric,
+                    Properties.Resources.Msg_Title_Warn, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+
+            // The bin count is held to 2 to 100 here as well, since OK can be pressed without the
+            // Leave check running.
+            if (divCount < 2 || 100 < divCount)
+            {
+                MessageBox.Show("[分割数]" + Properties.Resources.MsgIntRangeError,
                     Properties.Resources.Msg_Title_Warn, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }

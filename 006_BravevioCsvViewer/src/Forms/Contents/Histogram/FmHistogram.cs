@@ -237,8 +237,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Histogram
         {
             // A decimal keeps its scale in ToString, so trailing zeros are cut first. For example,
             // 2.500 gives "2.5", which is 1 digit. A whole number such as 20 has no '.' and
-            // returns 0, even though trimming turns it into "2".
-            string strVal = val.ToString().TrimEnd('0');
+            // returns 0, even though trimming turns it into "2". The invariant culture keeps the
+            // separator a '.' whatever the user's culture.
+            string strVal = val.ToString(System.Globalization.CultureInfo.InvariantCulture).TrimEnd('0');
             int pos = strVal.IndexOf('.');
             if (pos == -1)
             {
@@ -317,8 +318,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Histogram
                     upper = upper + range;
                 }
                 // Each entry is "lower\r\n～\r\nupper,count". SetDispColumns cuts at the first
-                // "\r\n" and GraphRedraw splits at the first ',', so both rely on this shape. Both
-                // bounds are inclusive.
+                // "\r\n" and GraphRedraw splits at the last ',', since a bound can hold a decimal
+                // comma, so both rely on this shape. Both bounds are inclusive.
                 histColumns.Add($"{lower.ToString()}\r\n～\r\n{upper.ToString()}," +
                                 $"{histoData.Values.Where(x => x >= lower && x <= upper).Count().ToString()}");
                 // The next range starts one smallest step above the previous upper bound, so a
@@ -363,14 +364,15 @@ namespace Bravevio.CsvViewer.Forms.Contents.Histogram
                 mod = (int)Math.Ceiling((decimal)this.histColumns.Count / (decimal)max);
                 for (int i = 1; i <= this.histColumns.Count; i++)
                 {
-                    if(i % mod == 0)
+                    // The 1st, (1 + mod)th, ... labels are kept, so the first range is always named.
+                    if((i - 1) % mod == 0)
                     {
                         continue;
                     }
                     else
                     {
                         // 最初は・も含めて消していたが、後ろに補てんされてしまうので・は残すように設定を変更
-                        this.histColumns[i-1] = this.histColumns[i-1].Substring(this.histColumns[i - 1].IndexOf(","));
+                        this.histColumns[i-1] = this.histColumns[i-1].Substring(this.histColumns[i - 1].LastIndexOf(","));
                     }
                 }
             }
@@ -387,8 +389,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Histogram
             List<double> histVals = new List<double>();
             foreach (string hc in histColumns)
             {
-                histHeaders.Add(hc.Substring(0, hc.IndexOf(",")));
-                histVals.Add(double.Parse(hc.Substring(hc.IndexOf(",") + 1)));
+                histHeaders.Add(hc.Substring(0, hc.LastIndexOf(",")));
+                histVals.Add(double.Parse(hc.Substring(hc.LastIndexOf(",") + 1)));
             }
 
             PlotModel pModel = new PlotModel()

@@ -229,6 +229,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
             int keyNum = 0;
 
             Context.ComboList.Clear();
+            // Tasks of an earlier selection belong to controls already removed.
+            OnStartTasks.Clear();
 
             for (int i = 0; i <= Context.CsvViewerDispItems.Count - 1; i++)
             {
@@ -326,9 +328,18 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
                     }
                 }
             }
-            // ControlsAddAsync never clears OnStartTasks, so this also awaits tasks added by
-            // earlier selections.
-            await Task.WhenAll(OnStartTasks);
+            // A list request that fails on its worker is reported here, so the caller goes on and
+            // enables the form again.
+            try
+            {
+                await Task.WhenAll(OnStartTasks);
+            }
+            catch (Exception ex)
+            {
+                FormManager.ShowMessage(EnumTextAttribute.GetText(ArgumentMessage.Combobox) + "項目の取得に失敗しました", EnumTextAttribute.GetText(ArgumentMessage.CsvViewer), MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                Logger.WriteError(CallerInfo.New(), ex);
+            }
         }
 
         /// <summary>
@@ -354,7 +365,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
         private void SetCalenderBox(int num, int linkNum, int itemNum, int calNum, CustomPanel targetPanel)
         {
             var calender = new DateTimePicker();
-            calender.Name = EnumTextAttribute.GetText(ControlNm.Cal) + num;
+            // The panel's name keeps the search and parameter panels, which both number from 1,
+            // from giving two controls one name.
+            calender.Name = targetPanel.Name + EnumTextAttribute.GetText(ControlNm.Cal) + num;
             calender.Location = new Point(200, ((num - 1) * 50) + (linkNum * 30) + 20);
             calender.Format = DateTimePickerFormat.Short;
             var data = Context.CsvViewerDispItems[itemNum];
@@ -376,7 +389,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
             }
 
             //DictionaryにKey(DB上で持つキー),Value(入力パネルで使われるキー)を追加する。
-            InputResultList.Add(data.KshnColmnNm, calender.Name);
+            // Search-panel entries go with the search combos, which a new report type keeps.
+            (targetPanel.Name.Equals(panelSearchParam.Name) ? InputList : InputResultList).Add(data.KshnColmnNm, calender.Name);
 
             targetPanel.Controls.Add(calender);
         }
@@ -386,7 +400,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
         private void SetTextBox(int num, int linkNum, int itemNum, int textNum, CustomPanel targetPanel)
         {
             var textBox = new CustomTextBox();
-            textBox.Name = EnumTextAttribute.GetText(ControlNm.Text) + num;
+            textBox.Name = targetPanel.Name + EnumTextAttribute.GetText(ControlNm.Text) + num;
             textBox.Location = new Point(200, ((num - 1) * 50) + (linkNum * 30) + 20);
             var data = Context.CsvViewerDispItems[itemNum];
             textBox.Width = 200;
@@ -441,7 +455,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
             }
 
             //DictionaryにKey(DB上で持つキー),Value(入力パネルで使われるキー)を追加する。
-            InputResultList.Add(data.KshnColmnNm, textBox.Name);
+            (targetPanel.Name.Equals(panelSearchParam.Name) ? InputList : InputResultList).Add(data.KshnColmnNm, textBox.Name);
 
             targetPanel.Controls.Add(textBox);
         }
@@ -487,12 +501,15 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
                 {
                     for (int i = 0; i <= Context.CsvViewerDispItems.Count - 1; i++)
                     {
-                        // Returns a pattern only for a Numeric2 item that has a DecimalPoint, and
-                        // stores that digit count for the key handler. In every other case it
-                        // returns "". int.Parse throws if DecimalPoint is not numeric.
-                        if (input.Key == Context.CsvViewerDispItems[i].KshnColmnNm && Context.CsvViewerDispItems[i].InptPtn == EnumTextAttribute.GetText(InptPtn.Numeric2) && Context.CsvViewerDispItems[i].DecimalPoint != "")
+                        // Returns the item's pattern; a Numeric2 item that has a DecimalPoint also
+                        // stores that digit count for the key handler. int.Parse throws if
+                        // DecimalPoint is not numeric.
+                        if (input.Key == Context.CsvViewerDispItems[i].KshnColmnNm)
                         {
-                            DecimalPoint = int.Parse(Context.CsvViewerDispItems[i].DecimalPoint);
+                            if (Context.CsvViewerDispItems[i].InptPtn == EnumTextAttribute.GetText(InptPtn.Numeric2) && Context.CsvViewerDispItems[i].DecimalPoint != "")
+                            {
+                                DecimalPoint = int.Parse(Context.CsvViewerDispItems[i].DecimalPoint);
+                            }
                             return Context.CsvViewerDispItems[i].InptPtn;
                         }
                     }
@@ -588,7 +605,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
         private CustomComboBox SetComboBox(int num, int linkNum, int itemNum, CustomPanel targetPanel)
         {
             var combo = new CustomComboBox();
-            combo.Name = EnumTextAttribute.GetText(ControlNm.Combo) + num;
+            combo.Name = targetPanel.Name + EnumTextAttribute.GetText(ControlNm.Combo) + num;
             combo.Location = new Point(200, ((num - 1) * 50) + (linkNum * 30) + 20);
             var data = Context.CsvViewerDispItems[itemNum];
             combo.Width = 200;
@@ -692,7 +709,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
 
         private void RefreshParameterPanel()
         {
+            var removed = panelParameterParent.Controls.Cast<Control>().ToList();
             panelParameterParent.Controls.Clear();
+            removed.ForEach(control => control.Dispose());
         }
         private async void ComboBoxSelectionChangeCommitted(object sender, EventArgs e)
         {
@@ -785,9 +804,18 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
             }
             if (RefreshComboTasks.Any())
             {
-                // Awaits only the first finished refresh; the rest complete in the background
-                // after the form is re-enabled.
-                await Task.WhenAny(RefreshComboTasks);
+                // Awaits every refresh, so the form is enabled again only after all lists are in;
+                // a request that failed on its worker is reported here.
+                try
+                {
+                    await Task.WhenAll(RefreshComboTasks);
+                }
+                catch (Exception ex)
+                {
+                    FormManager.ShowMessage(ex.Message, EnumTextAttribute.GetText(ArgumentMessage.CsvViewer), MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                    Logger.WriteError(CallerInfo.New(), ex);
+                }
             }
         }
         /// <summary>
@@ -801,8 +829,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
             UpdateList = new Dictionary<string, string>();
             // Order matters. The search entries are checked against the search panel first, then
             // the parameter entries are added and the whole list is checked against the parameter
-            // panel. Find looks only at a panel's direct children, so a name can be reported by
-            // the other panel too.
+            // panel. Find looks only at a panel's direct children, and control names carry their
+            // panel's name, so the search entries are not found there again.
             CheckInputList.Clear();
 
             CheckInputList.AddRange(InputList);
@@ -868,8 +896,10 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
 
                     // The "mode" key is set only when a combo shows one of the two daily check
                     // texts; other report types open the viewer in neither mode.
-                    Fm_Main f = new Fm_Main(csvList, csvTitle, updateInp.ContainsKey("mode") ? updateInp["mode"] : "");
-                    f.ShowDialog();
+                    using (Fm_Main f = new Fm_Main(csvList, csvTitle, updateInp.ContainsKey("mode") ? updateInp["mode"] : ""))
+                    {
+                        f.ShowDialog();
+                    }
 
                     Show();
 
@@ -968,8 +998,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
                         else
                         {
                             // The stored value is the Code through ValueMember; the title uses the
-                            // displayed Name.
-                            UpdateList.Add(input.Key, boxCtr.SelectedValue.ToString());
+                            // displayed Name. A combo still showing only its default item has no
+                            // data source, so that item's Code is taken.
+                            UpdateList.Add(input.Key, boxCtr.SelectedValue?.ToString() ?? (boxCtr.SelectedItem as ComboDispItem)?.Code);
                         }
                         // The viewer mode comes from the displayed text of the selected entry.
                         if (boxCtr.Text == "日常点検(生データ)")

@@ -130,7 +130,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     if (RightClickDGV.Columns[j].Visible)
                     {
                         if (!copyRowStr.Equals("")) { copyRowStr += "\t"; }
-                        copyRowStr += "\"" + RightClickDGV[j, i].Value.ToString() + "\"";
+                        copyRowStr += "\"" + RightClickDGV[j, i].Value?.ToString() + "\"";
                     }
                 }
                 copyRowStr += "\r\n";
@@ -189,7 +189,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     {
                         bln = false;
                     }
-                    foreach (DataRow row in conditionTable.Select(KeyName.Category + " = '" + lbCondition1.Items[index] + "'"))
+                    foreach (DataRow row in conditionTable.Select(KeyName.Category + " = '" + lbCondition1.Items[index].ToString().Replace("'", "''") + "'"))
                     {
                         row[PropertyName.IsVisible] = bln;
                     }
@@ -200,8 +200,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 for (int i = 0; i < clbCondition2.Items.Count; i++)
                 {
                     dr = conditionTable.Select(
-                        KeyName.Category + " = '" + ((DataRowView)clbCondition2.Items[i]).Row[KeyName.Category] + "' And " +
-                        KeyName.Item + " = '" + ((DataRowView)clbCondition2.Items[i]).Row[KeyName.Item] + "'").FirstOrDefault();
+                        KeyName.Category + " = '" + ((DataRowView)clbCondition2.Items[i]).Row[KeyName.Category].ToString().Replace("'", "''") + "' And " +
+                        KeyName.Item + " = '" + ((DataRowView)clbCondition2.Items[i]).Row[KeyName.Item].ToString().Replace("'", "''") + "'").FirstOrDefault();
                     if (dr != null)
                     {
                         clbCondition2.SetItemChecked(i, Convert.ToBoolean(dr[PropertyName.IsChecked]));
@@ -225,12 +225,16 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
         {
             // Index is -1 when there is no item to draw.
             if (e.Index < 0) { return; }
+            // The background goes first, so the stripe drawn over it stays.
+            e.DrawBackground();
             if (e.State != DrawItemState.Selected && e.Index % 2 == 0)
             {
                 e.Graphics.FillRectangle(Brushes.WhiteSmoke, new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
             }
-            e.DrawBackground();
-            e.Graphics.DrawString(((ListBox)lbCondition1).Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds, StringFormat.GenericDefault);
+            using (var brush = new SolidBrush(e.ForeColor))
+            {
+                e.Graphics.DrawString(((ListBox)lbCondition1).Items[e.Index].ToString(), e.Font, brush, e.Bounds, StringFormat.GenericDefault);
+            }
         }
 
         #endregion
@@ -332,9 +336,11 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
 
                         if (isDispHisto)
                         {
-                            Forms.Contents.Histogram.FmHistogram histogramView = new Forms.Contents.Histogram.FmHistogram(histogramData);
-                            histogramView.StartPosition = FormStartPosition.CenterParent;    //初期表示をグラフパネルの真ん中に設定
-                            histogramView.ShowDialog();
+                            using (Forms.Contents.Histogram.FmHistogram histogramView = new Forms.Contents.Histogram.FmHistogram(histogramData))
+                            {
+                                histogramView.StartPosition = FormStartPosition.CenterParent;    //初期表示をグラフパネルの真ん中に設定
+                                histogramView.ShowDialog();
+                            }
                         }
                     }
                     catch (Exception ex)

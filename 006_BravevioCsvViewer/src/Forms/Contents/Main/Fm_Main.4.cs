@@ -417,7 +417,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     keyAndAppend = keyAndAppend + line[colNum[KeyName.AppendInfo]];
                 }
 
-                if (dic.Any(x => x.ContainsValue(keyAndAppend)) == false)
+                // Only the main key of each row is compared, not its key, date or type values.
+                if (dic.Any(x => string.Equals(x[KeyName.MainKey], keyAndAppend)) == false)
                 { 
                     tempLine = new Dictionary<string, string>();
 

@@ -270,10 +270,10 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     d = 0;
                     sum = 0;
                     cntZero = 0;
-                    // min and max start at the int range limits, so the first parsed value
+                    // min and max start at the double range limits, so the first parsed value
                     // replaces both.
-                    min = int.MaxValue;
-                    max = int.MinValue;
+                    min = double.MaxValue;
+                    max = double.MinValue;
                     // One entry is added per search-result column, so the three rows line up
                     // column for column with dgvCalcResult.
                     if (col == 0)           //ラベル列
@@ -325,11 +325,12 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                         }
                         else
                         {
-                            // Zero gets its own branch because the "#.###" format turns 0 into an
-                            // empty string. Other averages keep at most three decimals with no
-                            // leading zero, e.g. 10/4 = 2.5 gives "2.5", 3.7/3 gives "1.233", 0.5
-                            // gives ".5".
-                            if (max == 0 && min == 0)
+                            // An average that rounds to zero gets its own branch because the
+                            // "#.###" format turns it into an empty string, also when values such
+                            // as 1 and -1 cancel out. Other averages keep at most three decimals
+                            // with no leading zero, e.g. 10/4 = 2.5 gives "2.5", 3.7/3 gives
+                            // "1.233", 0.5 gives ".5".
+                            if (Math.Abs(sum / cntZero) < 0.0005)
                             {
                                 valsAvg.Add("0");
                             }
@@ -391,14 +392,14 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             filterDT.Columns.Add(isCheckedColumn);
 
 
-            var ids = new List<string>();
+            var ids = new List<(string, string)>();
 
             if (ZaikoParams == null || ZaikoParams.Count == 0)
             {
                 // Skip(1) leaves out the header row. By default the filter pairs are taken from
                 // CSV columns 4 and 5.
                 ids = csvData.Skip(1)
-                    .Select(x => x[4].ToString() + "," + x[5].ToString())
+                    .Select(x => (x[4].ToString(), x[5].ToString()))
                     .Distinct()
                     .ToList();
             }
@@ -409,21 +410,18 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     // Each parameter's key becomes Type1 and the value in its column becomes
                     // Type2. Duplicates are removed only within one parameter.
                     ids.AddRange(csvData.Skip(1)
-                    .Select(x => param.Key + "," + x[param.Value].ToString())
+                    .Select(x => (param.Key, x[param.Value].ToString()))
                     .Distinct()
                     .ToList());
                 }
             }
 
-            string[] arrIDs = null;
-            foreach (var id in ids)
+            foreach (var (type1, type2) in ids)
             {
-                // Only the first two comma-separated pieces are kept, so a key or value containing
-                // a comma is cut at that comma.
-                arrIDs = id.Split(',');
+                // Each pair keeps its values whole, commas included.
                 var addrow = filterDT.NewRow();
-                addrow[keyColumn.ColumnName] = arrIDs[0];
-                addrow[key2Column.ColumnName] = arrIDs[1];
+                addrow[keyColumn.ColumnName] = type1;
+                addrow[key2Column.ColumnName] = type2;
                 // Every filter entry starts out checked and visible.
                 addrow[isCheckedColumn.ColumnName] = true;
                 addrow[isVisibleColumn.ColumnName] = true;
@@ -827,7 +825,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     // Each field is wrapped in double quotes and separated by a tab, and each line
                     // ends with CRLF. E.g. columns A,B holding 1,2 give
                     // "A"<TAB>"B"\r\n"1"<TAB>"2"\r\n.
-                    copyLine += "\"" + RightClickDGV[col.Index, clickRow.Index].Value.ToString() + "\"";
+                    copyLine += "\"" + RightClickDGV[col.Index, clickRow.Index].Value?.ToString() + "\"";
                 }
                 copyLine += "\r\n";
                 copyStr += copyLine;

@@ -237,7 +237,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 panelButtonParent.Height = panelButtonParent.Height - 43;
                 int width = buttonNarrow.Width;
                 customPanel1.Location = new Point(customPanel1.Location.X + width, customPanel1.Location.Y);
-                customPanel8.Location = new Point(customPanel8.Location.X + width, customPanel1.Location.Y);
+                customPanel8.Location = new Point(customPanel8.Location.X + width, customPanel8.Location.Y);
             }
 
             /// <summary> 蜃ｺ蜉帙ョ繝ｼ繧ｿ 縺后Γ繝｢繝ｪ 縺ｫ蜊贋ｻｶ隕匁侠/// </summary>
@@ -257,6 +257,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 SetGraphBtnText(cmbSummary.Enabled);
                 tabSearch.Text = _FileName;
                 SetConditionLB();
+                // As on the drop path, inventory data gets its column mapping before the filter.
+                ZaikoParams = CreateZaikoParams();
                 CreateFilterDT();
             }
         }

@@ -22,7 +22,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
         public bool showed;
         /// <summary>
         /// Set only by CloseProcess. While it is false, form_Closing refuses every close and treats
-        /// it as a cancel request.
+        /// it as a cancel request; once it is set, the setters below leave the closed dialog alone.
         /// </summary>
         private volatile bool closing;
         /// <summary>オーナーフォーム</summary>
@@ -67,7 +67,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
                 // Before Show the dialog form does not exist yet, so only the field is stored and
                 // Run copies it across. Invoke waits until the dialog thread has applied the
                 // value.
-                if (this.form != null)
+                if (this.form != null && !this.closing)
                     this.form.Invoke(new MethodInvoker(SetProgressMinimum));
             }
         }
@@ -84,7 +84,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
             set
             {
                 this._maximum = value;
-                if (this.form != null)
+                if (this.form != null && !this.closing)
                     this.form.Invoke(new MethodInvoker(SetProgressMaximun));
             }
         }
@@ -103,7 +103,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
                 this._value = value;
                 // ProgressBar rejects a value outside Minimum..Maximum. With the default maximum
                 // of 100, setting 150 throws, so callers set the range first.
-                if (this.form != null)
+                if (this.form != null && !this.closing)
                     this.form.Invoke(new MethodInvoker(SetProgressValue));
             }
         }
@@ -120,7 +120,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
             set
             {
                 this._message1 = value;
-                if (this.form != null)
+                if (this.form != null && !this.closing)
                     this.form.Invoke(new MethodInvoker(SetMessage1));
             }
         }
@@ -137,7 +137,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
             set
             {
                 this._message2 = value;
-                if (this.form != null)
+                if (this.form != null && !this.closing)
                     this.form.Invoke(new MethodInvoker(SetMessage2));
             }
         }
@@ -154,7 +154,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
             set
             {
                 this._message3 = value;
-                if (this.form != null)
+                if (this.form != null && !this.closing)
                     this.form.Invoke(new MethodInvoker(SetMessage3));
             }
         }
@@ -198,8 +198,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
             this.thread.SetApartmentState(System.Threading.ApartmentState.STA);
             this.thread.Start();
             // Blocks until the dialog first activates, so setters called after Show always find
-            // form set.
+            // form set. Only that first activation sets the event, so it is released here.
             this.startEvent.WaitOne();
+            this.startEvent.Dispose();
         }
 
         /// <summary>

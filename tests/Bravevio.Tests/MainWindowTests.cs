@@ -31,6 +31,14 @@ namespace Bravevio.Tests
             window.Click("buttonSearch_Click");
         }
 
+        /// <summary>Writes a Shift-JIS file of its own folder, which the caller deletes.</summary>
+        private static string WriteFile(string name, params string[] lines)
+        {
+            var path = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bravevio-" + Guid.NewGuid().ToString("N"))).FullName, name);
+            File.WriteAllLines(path, lines, Encoding.GetEncoding("Shift_JIS"));
+            return path;
+        }
+
         private static int Column(DataGridView grid, string header) =>
             grid.Columns.Cast<DataGridViewColumn>().Single(column => column.HeaderText == header).Index;
 
@@ -106,58 +114,49 @@ namespace Bravevio.Tests
         [Fact]
         public void DailyCheckRepeatedMeasurementFollowsItsOwnKey() => WithWindow(window =>
         {
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bravevio-repeat-" + Guid.NewGuid().ToString("N"))).FullName;
-            var path = Path.Combine(folder, "日中_repeat.csv");
-            File.WriteAllLines(path, new[]
-            {
+            var path = WriteFile(
+                "日中_repeat.csv",
                 "作業番号,点検日,直,日付,回,カテゴリ,項目,下限,上限,入力値,結果",
                 "D1,2024/04/01,A,2024/04/01,1,設備A,温度,10,15,12.5,OK",
                 "D10,2024/04/01,B,2024/04/01,1,設備A,温度,10,15,13.1,OK",
-                "D1,2024/04/01,A,2024/04/01,2,設備A,温度,10,15,14.0,OK",
-            }, Encoding.GetEncoding("Shift_JIS"));
+                "D1,2024/04/01,A,2024/04/01,2,設備A,温度,10,15,14.0,OK");
             window.Drop(path);
             window.ChooseCategories("設備A");
             window.Click("buttonSearch_Click");
 
             Assert.Equal(new[] { "D1,2024/04/01 A,12.5", "D1,2024/04/01 A,14.0", "D10,2024/04/01 B,13.1" }, window.Results.Rows.Cast<DataGridViewRow>().Select(row => string.Join(",", MainWindow.Row(row).Take(3))));
-            Directory.Delete(folder, true);
+            Directory.Delete(Path.GetDirectoryName(path), true);
         });
 
         [Fact]
         public void ProductionRecordKeyWithoutAppendInfoGetsItsOwnRow() => WithWindow(window =>
         {
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bravevio-append-" + Guid.NewGuid().ToString("N"))).FullName;
-            var path = Path.Combine(folder, "生産_append.csv");
-            File.WriteAllLines(path, new[]
-            {
+            var path = WriteFile(
+                "生産_append.csv",
                 "作業番号,作業開始日,作業終了日,作業者,作業種別1,作業種別2,設備,ライン,カテゴリ,補足情報,項目,下限,上限,入力値,結果",
                 "P001,2024/04/01 08:00,2024/04/01 17:00,山田,成形,通常,M1,L1,寸法,ロット1,長さ,99,101,100.2,OK",
-                "P001,2024/04/01 08:00,2024/04/01 17:00,山田,成形,通常,M1,L1,寸法,,長さ,99,101,99.8,OK",
-            }, Encoding.GetEncoding("Shift_JIS"));
+                "P001,2024/04/01 08:00,2024/04/01 17:00,山田,成形,通常,M1,L1,寸法,,長さ,99,101,99.8,OK");
             window.Drop(path);
             window.ChooseCategories("寸法");
             window.Click("buttonSearch_Click");
 
             Assert.Empty(window.Messages);
             Assert.Equal(new[] { "P001", "P001" }, window.Results.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value.ToString()));
-            Directory.Delete(folder, true);
+            Directory.Delete(Path.GetDirectoryName(path), true);
         });
 
         [Fact]
         public void QuotedFieldsEndingInACommaLoad() => WithWindow(window =>
         {
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bravevio-quoted-" + Guid.NewGuid().ToString("N"))).FullName;
-            var path = Path.Combine(folder, "紙着_quoted.csv");
-            File.WriteAllLines(path, new[]
-            {
+            var path = WriteFile(
+                "紙着_quoted.csv",
                 "件名,区分,発行日,処理日,品名,ロットNo,タイプ,数量(個),費用(円),異常事由",
-                "払出1,社内,2024/04/01,2024/04/02,部品A,L100,T1,10,5000,\"キズ,\"",
-            }, Encoding.GetEncoding("Shift_JIS"));
+                "払出1,社内,2024/04/01,2024/04/02,部品A,L100,T1,10,5000,\"キズ,\"");
             window.Drop(path);
 
             Assert.Empty(window.Messages);
             Assert.Equal("紙着_quoted.csv", window.Get<TabPage>("tabSearch").Text);
-            Directory.Delete(folder, true);
+            Directory.Delete(Path.GetDirectoryName(path), true);
         });
 
         [Fact]

@@ -78,7 +78,7 @@ namespace Bravevio.Tests
                 bool Suppressed(Keys key)
                 {
                     var e = new KeyEventArgs(key);
-                    typeof(NumericTextBox).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(box, new object[] { e });
+                    MainWindow.Invoke(box, "OnKeyDown", e);
                     return e.SuppressKeyPress;
                 }
 
@@ -91,7 +91,7 @@ namespace Bravevio.Tests
                 Assert.Equal("12.5", box.Text);
                 box.Text = "1x";
                 Assert.Null(box.NumericValue);
-                typeof(NumericTextBox).GetMethod("OnLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+                MainWindow.Invoke(box, "OnLeave", EventArgs.Empty);
                 Assert.Equal(string.Empty, box.Text);
             }
         });
@@ -127,7 +127,7 @@ namespace Bravevio.Tests
                 unbound.BringToFront();
                 unbound.CurrentCell = unbound[0, 0];
                 var down = new KeyEventArgs(Keys.Down);
-                typeof(CustomDataGridView).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(unbound, new object[] { down });
+                MainWindow.Invoke(unbound, "OnKeyDown", down);
                 Assert.False(down.SuppressKeyPress);
                 Assert.True(unbound.Rows[0].Selected || unbound.Rows[1].Selected);
             }

@@ -175,7 +175,7 @@ namespace Bravevio.Tests
                     bool Refused(char key)
                     {
                         var e = new KeyPressEventArgs(key);
-                        typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(parameters.Controls.OfType<CustomTextBox>().Single(), new object[] { e });
+                        MainWindow.Invoke(parameters.Controls.OfType<CustomTextBox>().Single(), "OnKeyPress", e);
                         return e.Handled;
                     }
 

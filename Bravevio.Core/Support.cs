@@ -206,7 +206,7 @@ namespace Bravevio.Core
             var result = enc.GetString(srcBytes, 0, byteLength);
 
             // 全角文字が2バイト目に分割された
-            if (result.EndsWith(new string(new char[] { ' ' }), StringComparison.InvariantCulture)
+            if (result.EndsWith(" ", StringComparison.InvariantCulture)
                 || result.EndsWith("・", StringComparison.InvariantCulture))
             {
                 // When the decoded tail is a space or '・', it is treated as half of a split

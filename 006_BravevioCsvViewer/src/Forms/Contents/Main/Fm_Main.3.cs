@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Bravevio.Core;
-using Bravevio.Core.Common;
 using Bravevio.Core.Data;
 using Bravevio.Core.Forms.Contents;
 using Bravevio.Core.Forms.Controls;
@@ -107,19 +106,19 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     int kessanBasedDetailRows = 0;
                     switch (Mode)
                     {
-                        case ConstDefine.CSVTYPE_ZAIKO:
+                        case Zaiko:
                             kessanBasedDetailRows = 0;
                             break;
-                        case ConstDefine.CSVTYPE_ZAIKO_RS:
+                        case Zaiko_Fuku:
                             kessanBasedDetailRows = 0;
                             break;
-                        case ConstDefine.CSVTYPE_ZAIKO_MANUFACTORY:
+                        case Zaiko_Han:
                             kessanBasedDetailRows = 0;
                             break;
-                        case ConstDefine.CSVTYPE_ZAIKO_KANRYOU:
+                        case Zaiko_Buhin:
                             kessanBasedDetailRows = 0;
                             break;
-                        case ConstDefine.CSVTYPE_ZAIKO_WIP:
+                        case Zaiko_Jikougu:
                             kessanBasedDetailRows = 0;
                             break;
                     }
@@ -255,7 +254,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
 
             switch (Mode)
             {
-                case ConstDefine.CSVTYPE_ZAIKO:
+                case Zaiko:
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_Brand);
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_LotNo);
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_Area);
@@ -265,7 +264,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
 
                     break;
 
-                case ConstDefine.CSVTYPE_ZAIKO_RS:
+                case Zaiko_Fuku:
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_BrandNm);
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_LotNo);
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_Area);
@@ -273,7 +272,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
 
                     break;
 
-                case ConstDefine.CSVTYPE_ZAIKO_MANUFACTORY:
+                case Zaiko_Han:
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_LotNo);
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_OrderNo);
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_Customer);
@@ -286,7 +285,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
 
                     break;
 
-                case ConstDefine.CSVTYPE_ZAIKO_KANRYOU:
+                case Zaiko_Buhin:
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_PartsNm);
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_TypeNo);
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_UsePlanProc);//2018/08/01 modify
@@ -295,7 +294,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
 
                     break;
 
-                case ConstDefine.CSVTYPE_ZAIKO_WIP:
+                case Zaiko_Jikougu:
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_JikouguNm);
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_TypeNo);
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Zaiko_OrderNo);
@@ -307,7 +306,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     break;
 
                 //2018/08/01 add start
-                case ConstDefine.CSVTYPE_PALLET:
+                case Pallet:
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Pallet_PalletType);
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Pallet_Area);
                     cmbSummary.Items.Add(CSVColumnHeader.COLNM_Pallet_Place);
@@ -441,7 +440,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     //------------------
                     // 20170330 出荷済のGujiⅡ検索⇒「基本」を選択したので作。forループを抜ける
                     //------------------
-                    if (Mode == ConstDefine.CSVTYPE_SHUKA_GUJI)
+                    if (Mode == Issued)
                     {
                         //列挙にある「モード」を判定
                         var modeCol = lstRow[1];

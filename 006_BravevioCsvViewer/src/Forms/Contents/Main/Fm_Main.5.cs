@@ -1,7 +1,6 @@
 using Bravevio.CsvViewer.Data;
 using Bravevio.CsvViewer.Properties;
 using Bravevio.Core.Data;
-using Bravevio.Core.Data.Common;
 using Bravevio.Core.Forms.Contents;
 using Bravevio.Core.Logging;
 using OxyPlot;
@@ -444,21 +443,21 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
 
             switch (Mode)
             {
-                case (int)StandardSyudouData.NitizyouTenken:
+                case DairyCheck:
                     startIndex = DGVColNum.DairyCheckStartCol;
                     break;
-                case (int)StandardSyudouData.SeihinSeizou:
+                case ProductRecord:
                     startIndex = DGVColNum.ProductRecordStartCol;
                     break;
                 // The inventory modes read from the aggregate grid instead of the selected
                 // search-result columns. GraphMode 2 is used when the histogram was requested,
                 // otherwise 1.
-                case (int)StandardSyudouData.Kiun:
-                case (int)StandardSyudouData.ZaikoDefault:
-                case (int)StandardSyudouData.ZaikoLot:
-                case (int)StandardSyudouData.ZaikoPallet:
-                case (int)StandardSyudouData.ZaikoTanaban:
-                case (int)StandardSyudouData.ZaikoKoyuCode:
+                case Zaiko_Han:
+                case Zaiko:
+                case Zaiko_Fuku:
+                case Pallet:
+                case Zaiko_Jikougu:
+                case Zaiko_Buhin:
                     startIndex = 0;
                     if (HistoClicked)
                     {
@@ -645,10 +644,10 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
 
             switch (Mode)
             {
-                case (int)StandardSyudouData.NitizyouTenken:
+                case DairyCheck:
                     startIndex = DGVColNum.DairyCheckStartCol;
                     break;
-                case (int)StandardSyudouData.SeihinSeizou:
+                case ProductRecord:
                     startIndex = DGVColNum.ProductRecordStartCol;
                     break;
             }

@@ -21,7 +21,6 @@ namespace Bravevio.Core.Forms.Controls
             /// </summary>
             None = 0,
             Normal = 1,
-            Common = Normal,
             Ok = 2,
             Cancel = 3,
             Alternate = 4,
@@ -580,7 +579,7 @@ namespace Bravevio.Core.Forms.Controls
                 else
                 {
                     // A zero or negative RoundValue gives square corners.
-                    path.AddRectangle(new Rectangle(rectangle.Left, rectangle.Top, rectangle.Width, rectangle.Height));
+                    path.AddRectangle(rectangle);
                 }
 
                 // ボタンを描画する

@@ -21,7 +21,7 @@ namespace Bravevio.Core.Forms.Controls
 			// are White.
 			var item = new DrawItemEventArgs(e.Graphics,
 				e.Font,
-				new Rectangle(e.Bounds.Location, e.Bounds.Size),
+				e.Bounds,
 				e.Index,
 				e.State,
 				e.ForeColor,

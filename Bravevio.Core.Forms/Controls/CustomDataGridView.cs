@@ -381,12 +381,12 @@ namespace Bravevio.Core.Forms.Controls
         {
             if (HorizontalScrollBar.Visible)
             {
-                double count = (double)(Height - ColumnHeadersHeight - HorizontalScrollBar.Height - 2) / (double)RowTemplate.Height;
+                double count = (double)(Height - ColumnHeadersHeight - HorizontalScrollBar.Height - 2) / RowTemplate.Height;
                 return ((int)Math.Floor(count), (int)Math.Ceiling(count));
             }
             else
             {
-                double count = (double)(Height - ColumnHeadersHeight - 2) / (double)RowTemplate.Height;
+                double count = (double)(Height - ColumnHeadersHeight - 2) / RowTemplate.Height;
                 return ((int)Math.Floor(count), (int)Math.Ceiling(count));
             }
         }

@@ -31,7 +31,7 @@ namespace Bravevio.Core.Forms.Controls
 			// gives -1 % 2 = -1, so it is drawn White.
 			var item = new DrawItemEventArgs(e.Graphics,
 								e.Font,
-								new Rectangle(e.Bounds.Location, e.Bounds.Size),
+								e.Bounds,
 								e.Index,
 								e.State,
 								e.ForeColor,

@@ -32,7 +32,7 @@ namespace Bravevio.Core.Forms.Controls
                 if (this.DataGridView != null)
                 {
                     var advancedBorderStyle = new DataGridViewAdvancedBorderStyle();
-                    DataGridViewAdvancedBorderStyle advancedBorderStylePlaceholder =
+                    DataGridViewAdvancedBorderStyle standardBorderStyle =
                         AdjustCellBorderStyle(
                             this.DataGridView.AdvancedCellBorderStyle,
                             advancedBorderStyle,
@@ -40,7 +40,7 @@ namespace Bravevio.Core.Forms.Controls
                             false,
                             false,
                             false);
-                    return this.BorderWidths(advancedBorderStylePlaceholder);
+                    return this.BorderWidths(standardBorderStyle);
                 }
                 else
                 {
@@ -68,8 +68,7 @@ namespace Bravevio.Core.Forms.Controls
                 var borders = this.StandardBorderWidths;
                 var offsetOfBorderHeight = borders.Top + borders.Bottom;
 
-                var isContraintWidth = constraintSize.Width == 0;
-                var isContraintHeight = constraintSize.Height == 0;
+                var isHeightUnconstrained = constraintSize.Height == 0;
 
                 // 子セルの高さの求める
                 var childCellPreferredSize = new Size(0, 0);
@@ -95,7 +94,7 @@ namespace Bravevio.Core.Forms.Controls
                     this.Value = value;
                     // The extra height of the stacked items is added only when the height is not
                     // constrained.
-                    if (isContraintHeight && childCellPreferredSize.Height > 0)
+                    if (isHeightUnconstrained && childCellPreferredSize.Height > 0)
                     {
                         result.Height += childCellPreferredSize.Height;
                     }
@@ -167,7 +166,7 @@ namespace Bravevio.Core.Forms.Controls
                     }
                     if (headerItem.ColumnSpan >= 2)
                     {
-                        var colIndex = column.Index + 0;
+                        var colIndex = column.Index;
                         var searchIndex = headerItemIndex;
                         // The own column is already in cellWidth, so ColumnSpan - 1 more columns
                         // are added.
@@ -220,7 +219,7 @@ namespace Bravevio.Core.Forms.Controls
                             return;
                         }
                     }
-                    var rect = new Rectangle(cellBounds.X + 0, cellY, cellWidth, cellHeight);
+                    var rect = new Rectangle(cellBounds.X, cellY, cellWidth, cellHeight);
                     this.PaintBorder(graphics, clipBounds, rect, cellStyle, advancedBorderStyle);
                     if ((paintParts & DataGridViewPaintParts.Background) != 0)
                     {

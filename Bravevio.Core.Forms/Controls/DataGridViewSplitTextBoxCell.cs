@@ -66,10 +66,10 @@ namespace Bravevio.Core.Forms.Controls
             {
                 if (DataGridView is not null)
                 {
-                    DataGridViewAdvancedBorderStyle dgvabsClipboard = new DataGridViewAdvancedBorderStyle();
+                    DataGridViewAdvancedBorderStyle dgvabsPlaceholder = new DataGridViewAdvancedBorderStyle();
                     // Adjusting against the grid's own border style gives the border widths of an
                     // ordinary inner cell, not the first row or column.
-                    DataGridViewAdvancedBorderStyle dgvabsStandard = AdjustCellBorderStyle(DataGridView.AdvancedCellBorderStyle, dgvabsClipboard, false /*singleVerticalBorderAdded*/, false /*singleHorizontalBorderAdded*/, false /*isFirstDisplayedColumn*/, false /*isFirstDisplayedRow*/);
+                    DataGridViewAdvancedBorderStyle dgvabsStandard = AdjustCellBorderStyle(DataGridView.AdvancedCellBorderStyle, dgvabsPlaceholder, false /*singleVerticalBorderAdded*/, false /*singleHorizontalBorderAdded*/, false /*isFirstDisplayedColumn*/, false /*isFirstDisplayedRow*/);
                     return BorderWidths(dgvabsStandard);
                 }
                 else
@@ -247,8 +247,8 @@ namespace Bravevio.Core.Forms.Controls
             Rectangle borderWidths = BorderWidths(advancedBorderStyle);
             Rectangle cellBoundsOfInner = cellBoundsOfOuter;
             bool cellSelected = (cellState & DataGridViewElementStates.Selected) != 0;
-            List<ICollection<int>> widthsOfHorizontalCells = Array.Empty<ICollection<int>>().ToList();
-            List<int> heightsOfHorizontalCells = Array.Empty<int>().ToList();
+            List<ICollection<int>> widthsOfHorizontalCells = new List<ICollection<int>>();
+            List<int> heightsOfHorizontalCells = new List<int>();
             int marginHeight = 3;
             int gaps = marginHeight + cellStyle.Padding.Vertical + borderWidths.Bottom;
             foreach (ICollection<Func<ICollection<object>, DataGridViewCellStyle, (object Value, DataGridViewCellStyle Style)>> setValuesAndStyles in SplitLayoutSetValueAndStyleOfHorizontal)
@@ -318,8 +318,8 @@ namespace Bravevio.Core.Forms.Controls
             Rectangle borderWidths = BorderWidths(advancedBorderStyle);
             Rectangle cellBoundsOfInner = cellBoundsOfOuter;
             bool cellSelected = (cellState & DataGridViewElementStates.Selected) != 0;
-            List<int> widthsOfVerticalCells = Array.Empty<int>().ToList();
-            List<ICollection<int>> heightsOfVerticalCells = Array.Empty<ICollection<int>>().ToList();
+            List<int> widthsOfVerticalCells = new List<int>();
+            List<ICollection<int>> heightsOfVerticalCells = new List<ICollection<int>>();
             int marginHeight = 3;
             int gaps = marginHeight + cellStyle.Padding.Vertical + borderWidths.Bottom;
             int verticalCount = SplitLayoutSetValueAndStyleOfVertical.Count;

@@ -71,11 +71,11 @@ namespace Bravevio.Core.Forms.Controls
                     e.SuppressKeyPress = true;
                 }
             }
-            else if (!e.Shift && (((int)e.KeyCode) >= 48) && (((int)e.KeyCode) <= 57))
+            else if (!e.Shift && (e.KeyCode >= Keys.D0) && (e.KeyCode <= Keys.D9))
             {
                 // 特段の処理なし
             }
-            else if ((((int)e.KeyCode) >= 96) && (((int)e.KeyCode) <= 105))
+            else if ((e.KeyCode >= Keys.NumPad0) && (e.KeyCode <= Keys.NumPad9))
             {
                 // 特段の処理なし
             }

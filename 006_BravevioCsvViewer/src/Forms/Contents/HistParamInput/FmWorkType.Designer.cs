@@ -96,7 +96,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.HistParamInput
             // 
             // buttonToOK
             // 
-            buttonToOK.ButtonType = CustomButton.ButtonTypeKind.Common;
+            buttonToOK.ButtonType = CustomButton.ButtonTypeKind.Normal;
             buttonToOK.Cursor = Cursors.Hand;
             buttonToOK.Dock = DockStyle.Fill;
             buttonToOK.IsSelected = false;

@@ -362,12 +362,12 @@ namespace Bravevio.Core.Logging
             {
                 try
                 {
-                    string text1 = logFileNameFormat.Substring(0, formatPrefixStartPos);
-                    string text2 = logFileNameFormat.Substring(formatSuffixStartPos + 1);
+                    string fileNamePrefix = logFileNameFormat.Substring(0, formatPrefixStartPos);
+                    string fileNameSuffix = logFileNameFormat.Substring(formatSuffixStartPos + 1);
 
                     // For "app_{0:yyyyMMdd}.log" the prefix is "app_", the suffix ".log", the
                     // search pattern "app_*.log" and the date format "yyyyMMdd".
-                    string searchPath = FormattableString.Invariant($"{text1}*{text2}");
+                    string searchPath = FormattableString.Invariant($"{fileNamePrefix}*{fileNameSuffix}");
                     string dateFormat = logFileNameFormat.Substring(formatSplitterStartPos + 1, formatSuffixStartPos - formatSplitterStartPos - 1);
 
                     // Today's file is excluded and the rest are ordered newest first; the first N
@@ -379,9 +379,9 @@ namespace Bravevio.Core.Logging
                             // After the prefix and suffix are removed, the rest must match the
                             // date format exactly, using the current culture. Files that fail to
                             // parse are never deleted.
-                            string tempText = !string.IsNullOrEmpty(text1) ? item.FileName.Replace(text1, string.Empty) : item.FileName;
+                            string dateText = !string.IsNullOrEmpty(fileNamePrefix) ? item.FileName.Replace(fileNamePrefix, string.Empty) : item.FileName;
 
-                            if (DateTime.TryParseExact(!string.IsNullOrEmpty(text2) ? tempText.Replace(text2, string.Empty) : tempText, dateFormat, null, DateTimeStyles.None, out DateTime fileDate))
+                            if (DateTime.TryParseExact(!string.IsNullOrEmpty(fileNameSuffix) ? dateText.Replace(fileNameSuffix, string.Empty) : dateText, dateFormat, null, DateTimeStyles.None, out DateTime fileDate))
                             {
                                 return new { item.Path, Date = (DateTime?)fileDate };
                             }

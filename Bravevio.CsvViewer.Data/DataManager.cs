@@ -48,7 +48,7 @@ namespace Bravevio.CsvViewer.Data
             // Returns 1 when the settings file was read, -1 when reading failed or produced no
             // object, and 0 when the file could not be opened; only 1 copies the server values
             // into the static properties.
-            return ReadingSystemSetteiItem(false);//CoreRef
+            return ReadingSystemSetteiItem(false);
         }
 
         /// <summary>データマネージャの解放処理</summary>
@@ -59,7 +59,7 @@ namespace Bravevio.CsvViewer.Data
 
         #region 変数
         /// <summary>システム設定CSVの情報を読み込んだカスタムクラス</summary>
-        private SystemCsvItem _systemItem;//CoreRef
+        private SystemCsvItem _systemItem;
         #endregion
 
         #region メソッド
@@ -71,7 +71,7 @@ namespace Bravevio.CsvViewer.Data
         {
             // The path is relative to the executable's parent folder, so the Configs folder must
             // sit one level above the running program.
-            get { return Support.ResolveFilePath(Path.Combine("..\\Configs", CsvFileKind.System.GetText()));}//CoreRef/CoreStaticRef
+            get { return Support.ResolveFilePath(Path.Combine("..\\Configs", CsvFileKind.System.GetText()));}
         }
 
         /// <summary>アクセスするストリームサーバ名</summary>
@@ -100,7 +100,7 @@ namespace Bravevio.CsvViewer.Data
         /// </summary>
         /// <param name="isReadOnly">システム設定クラス変数をセットしないか</param>
         /// <returns>処理が成功したか</returns>
-        private int ReadSystemSetteiItem(bool isReadOnly = false)//CSVViewerAppRef
+        private int ReadSystemSetteiItem(bool isReadOnly = false)
         {
             DataManager instance = Instance;
 
@@ -129,7 +129,7 @@ namespace Bravevio.CsvViewer.Data
             {
                 try
                 {
-                    bufSystemItem = DataSupport.ReadInformationCsvItem<SystemCsvItem>(sysPath);//CoreRef
+                    bufSystemItem = DataSupport.ReadInformationCsvItem<SystemCsvItem>(sysPath);
                     if (bufSystemItem != null)
                     {
                         bufRetVal = 1;
@@ -186,7 +186,7 @@ namespace Bravevio.CsvViewer.Data
             }
             catch (Exception ex)
             {
-                Logger.WriteError(CallerInfo.New(), ex);//CoreRef
+                Logger.WriteError(CallerInfo.New(), ex);
             }
         }
         #endregion
@@ -203,7 +203,7 @@ namespace Bravevio.CsvViewer.Data
             try
             {
                 //読み込めない場合は例外がスローされるので、スローされなければ存在する
-                DataSupport.CheckReadFile(filePath);//CoreRef
+                DataSupport.CheckReadFile(filePath);
                 // Reaching this line means the read check did not throw; any exception, including
                 // a missing file, is treated as "not readable".
                 return true;
@@ -352,12 +352,12 @@ namespace Bravevio.CsvViewer.Data
                     CSVColumnHeader.COLNM_DairyCheck_Num,
                     CSVColumnHeader.COLNM_DairyCheck_ChkDt,
                     CSVColumnHeader.COLNM_DairyCheck_Choku,
-                    $"",
-                    $"",
+                    "",
+                    "",
                     CSVColumnHeader.COLNM_DairyCheck_Cate,
                     CSVColumnHeader.COLNM_DairyCheck_Item,
-                    $"",
-                    $"",
+                    "",
+                    "",
                     CSVColumnHeader.COLNM_DairyCheck_Val,
                     CSVColumnHeader.COLNM_DairyCheck_Res
                 };
@@ -378,12 +378,12 @@ namespace Bravevio.CsvViewer.Data
                     CSVColumnHeader.COLNM_DairyCheck_Num,
                     bufDt,
                     CSVColumnHeader.COLNM_DairyCheck_Choku,
-                    $"",
-                    $"",
+                    "",
+                    "",
                     CSVColumnHeader.COLNM_DairyCheck_Cate,
                     CSVColumnHeader.COLNM_DairyCheck_Item,
-                    $"",
-                    $"",
+                    "",
+                    "",
                     CSVColumnHeader.COLNM_DairyCheck_Val,
                     CSVColumnHeader.COLNM_DairyCheck_Res
                 };
@@ -396,17 +396,17 @@ namespace Bravevio.CsvViewer.Data
                 {
                     CSVColumnHeader.COLNM_ProductRecord_Num,
                     CSVColumnHeader.COLNM_ProductRecord_StartDt,
-                    $"",
-                    $"",
+                    "",
+                    "",
                     CSVColumnHeader.COLNM_ProductRecord_Type1,
                     CSVColumnHeader.COLNM_ProductRecord_Type2,
-                    $"",
-                    $"",
+                    "",
+                    "",
                     CSVColumnHeader.COLNM_ProductRecord_Cate,
                     CSVColumnHeader.COLNM_ProductRecord_Append,
                     CSVColumnHeader.COLNM_ProductRecord_Item,
-                    $"",
-                    $"",
+                    "",
+                    "",
                     CSVColumnHeader.COLNM_ProductRecord_Val,
                     CSVColumnHeader.COLNM_ProductRecord_Res
                 };

@@ -126,8 +126,8 @@ namespace Bravevio.CsvViewer.Data
         Image
     }
     /// <summary>
-    /// Input pattern keys; Plus is a positive quantity, Int and Decimal limit significant digits
-    /// for integers and decimals, and Psswd is a password field.
+    /// Input pattern keys; PLUS is a positive quantity, INT and DECIMAL limit significant digits
+    /// for integers and decimals, and PSSWD is a password field.
     /// </summary>
     public enum InptPtn
     {

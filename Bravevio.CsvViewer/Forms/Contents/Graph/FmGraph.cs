@@ -1,3 +1,4 @@
+using Bravevio.Core.Data;
 using Bravevio.Core.Logging;
 using Bravevio.CsvViewer.Forms.Contents.Main;
 using Bravevio.CsvViewer.Properties;
@@ -16,7 +17,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
     public partial class FmGraph : Bravevio.Core.Forms.Contents.FormBase
     {
         public int FileMode;
-        public int GraphMode;
+        public GraphType GraphMode;
         private double graphMax;
         private double graphMin;
         private double graphMid;
@@ -60,18 +61,18 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
             this.rdoSum.Checked = true;
             this.rdoCnt.Checked = false;
 
-            // Modes 3–7 and 8 only change the caption of the sum radio button. For other modes it
-            // is blank, but those modes never show that panel.
+            // The inventory and pallet modes only change the caption of the sum radio button. For
+            // other modes it is blank, but those modes never show that panel.
             switch (FileMode)
             {
-                case 3:
-                case 4:
-                case 5:
-                case 6:
-                case 7:
+                case (int)InputFileType.ZaikoShuzai:
+                case (int)InputFileType.ZaikoFuku:
+                case (int)InputFileType.ZaikoHanSeihin:
+                case (int)InputFileType.ZaikoBuhin:
+                case (int)InputFileType.ZaikoJikougu:
                     this.rdoSumText = Bravevio.CsvViewer.Properties.Resources.ColNmSum;
                     break;
-                case 8:
+                case (int)InputFileType.Pallet:
                     this.rdoSumText = Bravevio.CsvViewer.Properties.Resources.ColNmPalletSum;
                     break;
                 default:
@@ -90,10 +91,10 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
         public void GraphRedraw(double scope = 1)
         {
             // Exactly one parent panel ends up visible, because all of them are docked Fill in the
-            // same container. Modes 3–8 always show the zaiko panel, even when GraphMode is 0. In
-            // that case both the line panel and the zaiko panel are visible and the one in front
-            // wins.
-            this.panelLineParent.Visible = this.GraphMode == 0;
+            // same container. Inventory and pallet files always show the zaiko panel, even for a
+            // line graph. In that case both the line panel and the zaiko panel are visible and the
+            // one in front wins.
+            this.panelLineParent.Visible = this.GraphMode == GraphType.Line;
             this.panelRightInfo.Visible = this.panelLineParent.Visible;
             Boolean isZaiko = false;
             // The new PlotView is only a placeholder; it is always replaced by one of the designer
@@ -102,25 +103,25 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
 
             switch (FileMode)
             {
-                case 3:
-                case 4:
-                case 5:
-                case 6:
-                case 7:
-                case 8:
+                case (int)InputFileType.ZaikoShuzai:
+                case (int)InputFileType.ZaikoFuku:
+                case (int)InputFileType.ZaikoHanSeihin:
+                case (int)InputFileType.ZaikoBuhin:
+                case (int)InputFileType.ZaikoJikougu:
+                case (int)InputFileType.Pallet:
                     isZaiko = true;
                     _pView = this.pvZaiko;
                     break;
             }
-            this.panelCircleParent.Visible = this.GraphMode == 1 && !isZaiko;
-            this.panelBarParent.Visible = this.GraphMode == 2 && !isZaiko;
+            this.panelCircleParent.Visible = this.GraphMode == GraphType.Circle && !isZaiko;
+            this.panelBarParent.Visible = this.GraphMode == GraphType.Bar && !isZaiko;
             this.panelZaikoParent.Visible = isZaiko;
 
-            if (GraphMode == 0)
+            if (GraphMode == GraphType.Line)
             {
                 DrawLine(scope);
             }
-            else if (GraphMode == 1)
+            else if (GraphMode == GraphType.Circle)
             {
                 if (!isZaiko)
                 {
@@ -128,7 +129,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
                 }
                 DrawCircle(_pView, isZaiko);
             }
-            else if (GraphMode == 2)
+            else if (GraphMode == GraphType.Bar)
             {
                 if (!isZaiko)
                 {
@@ -370,12 +371,12 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
                 return;
             }
 
-            // Only file modes 0 and 1 treat the header row as date-time labels. Every other mode
-            // keeps plain numeric X positions.
+            // Only daily checks and production records treat the header row as date-time labels.
+            // Every other mode keeps plain numeric X positions.
             switch (FileMode)
             {
-                case 0:
-                case 1:
+                case (int)InputFileType.DairyCheck:
+                case (int)InputFileType.ProductRecord:
                     CreateLineCommon(scope, true);
                     break;
                default:
@@ -614,7 +615,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
                  {
                      DateTime dt = DateTimeAxis.ToDateTime(x);
 
-                     if (this.FileMode == 1)
+                     if (this.FileMode == (int)InputFileType.ProductRecord)
                      {
                          //折り返しを図る
                          return dt.ToString("yyyy\r\nM/d");

@@ -287,7 +287,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                         valsMax.Add("－");
                         valsMin.Add("－");
                     }
-                    else if (col % 2 == 0 || Mode == 2)
+                    else if (col % 2 == 0 || Mode == Issued)
                     {
 
                         for (int row = 0; row < dgvSearchResult.Rows.Count; row++)
@@ -434,7 +434,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
         /// <returns>グラフ生成用DGV選択内容</returns>
         public List<List<string>> GetGraphData()
         {
-            GraphMode = 0;
+            GraphMode = GraphType.Line;
             var vals = new List<List<string>>();
             var valsX = new List<string>();
             var valsY = new List<string>();
@@ -450,8 +450,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     startIndex = DGVColNum.ProductRecordStartCol;
                     break;
                 // The inventory modes read from the aggregate grid instead of the selected
-                // search-result columns. GraphMode 2 is used when the histogram was requested,
-                // otherwise 1.
+                // search-result columns. Bars are drawn when the histogram was requested,
+                // otherwise a pie.
                 case Zaiko_Han:
                 case Zaiko:
                 case Zaiko_Fuku:
@@ -461,11 +461,11 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     startIndex = 0;
                     if (HistoClicked)
                     {
-                        GraphMode = 2;
+                        GraphMode = GraphType.Bar;
                     }
                     else
                     {
-                        GraphMode = 1;
+                        GraphMode = GraphType.Circle;
                     }
                     return GetGraphDataFromCalcResult();
                 default:
@@ -512,16 +512,16 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     {
                         x = dgvSearchResult[i, j].Value.ToString();
                         // Empty cells are allowed and kept as empty strings. Any other non-numeric
-                        // text switches to graph mode 1 or 2.
+                        // text switches to the pie or bar graph.
                         if (!string.IsNullOrEmpty(x) && !double.TryParse(x, out y))
                         {
                             if (HistoClicked)
                             {
-                                GraphMode = 2;
+                                GraphMode = GraphType.Bar;
                             }
                             else
                             {
-                                GraphMode = 1;
+                                GraphMode = GraphType.Circle;
                             }
 
                             // Once text values are found, only a single selected column can be
@@ -537,7 +537,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                         valsY.Add(x);
                     }
 
-                    if (GraphMode == 0)
+                    if (GraphMode == GraphType.Line)
                     {
                         //見出しの要素が含まれるため、3件未満はグラフ化しない
                         if (valsY.Count(v => !string.IsNullOrEmpty(v)) < 3)
@@ -556,9 +556,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
 
             // GraphMode is not reset between columns. Once one column has a non-numeric value,
             // later columns skip the minimum-count check too.
-            if (GraphMode != 0)
+            if (GraphMode != GraphType.Line)
             {
-                // In graph modes 1 and 2 the leading X-axis list is dropped, so callers get only
+                // For pie and bar graphs the leading X-axis list is dropped, so callers get only
                 // the selected columns, each headed by its header text.
                 return vals.Skip(1).ToList();
             }

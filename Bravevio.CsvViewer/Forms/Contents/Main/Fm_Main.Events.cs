@@ -241,19 +241,19 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
 
         #region グラフ描画ボタンクリック時の処理
         /// <summary>
-        /// Summary modes 3 to 8 graph the calculated totals, so a summary condition must be chosen
-        /// first.
+        /// The inventory and pallet modes graph the calculated totals, so a summary condition must
+        /// be chosen first.
         /// </summary>
         private bool CanGraphDraw()
         {
             switch (Mode)
             {
-                case 3:
-                case 4:
-                case 5:
-                case 6:
-                case 7:
-                case 8:
+                case Zaiko:
+                case Zaiko_Fuku:
+                case Zaiko_Han:
+                case Zaiko_Buhin:
+                case Zaiko_Jikougu:
+                case Pallet:
                     if (cmbSummary.Text.Equals(Properties.Resources.SummaryConditionNothing))
                     {
                         MessageBox.Show(GetMessageParent(), Properties.Resources.MsgNotSelectedSummary, Properties.Resources.Msg_Title_Warn, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -274,12 +274,12 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             if (graphDialog != null) { return; }
             switch (Mode)
             {
-                case 3:
-                case 4:
-                case 5:
-                case 6:
-                case 7:
-                case 8:
+                case Zaiko:
+                case Zaiko_Fuku:
+                case Zaiko_Han:
+                case Zaiko_Buhin:
+                case Zaiko_Jikougu:
+                case Pallet:
                     // In summary modes the histogram button draws the summary graph instead.
                     buttonGraph_Click(null, null);
                     break;
@@ -367,7 +367,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
         private void dgvSearchResult_MouseUp(object sender, MouseEventArgs e)
         {
             //グラフ表示中にカラムの選択が変更されたら選択結果に応じてグラフを更新
-            if (graphDialog == null || Mode == 3 || Mode == 4 || Mode == 5 || Mode == 6 || Mode == 7 || Mode == 8) { return; }
+            if (graphDialog == null || Mode == Zaiko || Mode == Zaiko_Fuku || Mode == Zaiko_Han || Mode == Zaiko_Buhin || Mode == Zaiko_Jikougu || Mode == Pallet) { return; }
             List<List<string>> result = null;
             if (rdoModeCol.Checked)
             {
@@ -384,9 +384,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
         private void cmbSummary_SelectionChangeCommitted(object sender, EventArgs e)
         {
             dgvCalcResult.Rows.Clear();
-            // Mode 8 uses the pallet totals and all other modes the stock totals, matching the
+            // Pallet files use the pallet totals and all other modes the stock totals, matching the
             // search that filled the grid.
-            if (Mode == 8)
+            if (Mode == Pallet)
             {
                 CalcMinMaxAVGPallet();
             }
@@ -397,12 +397,12 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             if (graphDialog == null) { return; }
             switch (Mode)
             {
-                case 3:
-                case 4:
-                case 5:
-                case 6:
-                case 7:
-                case 8:
+                case Zaiko:
+                case Zaiko_Fuku:
+                case Zaiko_Han:
+                case Zaiko_Buhin:
+                case Zaiko_Jikougu:
+                case Pallet:
                     graphDialog.GraphData = GetGraphDataFromCalcResult();
                     graphDialog.GraphRedraw(1);
                     break;
@@ -422,10 +422,10 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                         dialog.StartPosition = FormStartPosition.CenterParent;    //初期表示をグラフパネルの真ん中に設定
                         dialog.WorkType = this.filterDT;
                         dialog.Selecting1stCondition = this._sel1stCondition;
-                        // Multiple selection only in mode 1; the other modes reuse the dialog
-                        // relabelled as search condition 3.
-                        dialog.IsMulti = (Mode == 1) ? true : false;
-                        if (Mode != 1)
+                        // Multiple selection only for production records; the other modes reuse the
+                        // dialog relabelled as search condition 3.
+                        dialog.IsMulti = Mode == ProductRecord;
+                        if (Mode != ProductRecord)
                         {
                             dialog.Text = "検索条件３";
                             dialog.lblType1Caption = "区分";
@@ -471,30 +471,30 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             dgvCalcResult.Rows.Clear();
             dgvCalcResult.Columns.Clear();
 
-            // Modes 3 to 8 are the summary modes and show panelSummary after searching; other
-            // modes hide it first. An unknown mode leaves both grids empty.
+            // The inventory and pallet modes are the summary modes and show panelSummary after
+            // searching; other modes hide it first. An unknown mode leaves both grids empty.
             switch (Mode)
             {
-                case 2:
+                case Issued:
                     panelSummary.Visible = false;
                     //パレット記録、直チェック記録検索
                     SearchIssued();
                     break;
-                case 0:
-                case 1:
+                case DairyCheck:
+                case ProductRecord:
                     panelSummary.Visible = false;
                     //入出庫記録、パレット記録検索
                     SearchDairyCheckProductRecord();
                     break;
-                case 3:
-                case 4:
-                case 5:
-                case 6:
-                case 7:
+                case Zaiko:
+                case Zaiko_Fuku:
+                case Zaiko_Han:
+                case Zaiko_Buhin:
+                case Zaiko_Jikougu:
                     SearchZaiko();
                     panelSummary.Visible = true;
                     break;
-                case 8:
+                case Pallet:
                     SearchPallet();
                     panelSummary.Visible = true;
                     break;

@@ -748,7 +748,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 }
                 
                 // 2022/06/01 変更 外部からの検索時のみ先頭列を非表示
-                if (FennenexSearchMode == 0 || FennenexSearchMode == 1)
+                if (FennenexSearchMode == data || FennenexSearchMode == sum)
                 {
                     // Runs after the visibility loop, so it overrides whatever that loop set for
                     // column 0.

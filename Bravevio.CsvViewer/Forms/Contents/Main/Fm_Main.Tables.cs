@@ -59,16 +59,16 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             List<List<string>> graphData = new List<List<string>>();
             switch (Mode)
             {
-                case 3:
-                case 5:
-                case 6:
-                case 7:
-                case 8:
-                case 4:
+                case Zaiko:
+                case Zaiko_Han:
+                case Zaiko_Buhin:
+                case Zaiko_Jikougu:
+                case Pallet:
+                case Zaiko_Fuku:
                     graphData = GetGraphDataFromCalcResult(); // リアクタル集計結果からグラフデータを作成
-                    // 2 is histogram and 1 is line graph. The default branch leaves GraphMode at
-                    // whatever it last held.
-                    GraphMode = HistoClicked ? 2 : 1;
+                    // The histogram button draws bars and the graph button a pie. The default branch
+                    // leaves GraphMode at whatever it last held.
+                    GraphMode = HistoClicked ? GraphType.Bar : GraphType.Circle;
                     break;
 
                 default:
@@ -94,9 +94,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 return;
             }
 
-            // The dialog's constructor flag is true only for FennenexSearchMode 0 or 1, the same
-            // modes that use the checked category list.
-            this.graphDialog = new Graph.FmGraph(FennenexSearchMode == 0 || FennenexSearchMode == 1);
+            // The dialog's constructor flag is true only for the FENNENEX data and sum modes, the
+            // same modes that use the checked category list.
+            this.graphDialog = new Graph.FmGraph(FennenexSearchMode == data || FennenexSearchMode == sum);
             this.graphDialog.GraphData = graphData;
             this.graphDialog.StartPosition = FormStartPosition.CenterParent;
             this.graphDialog.GraphMode = GraphMode;
@@ -166,13 +166,13 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
         /// <returns></returns>
         private Dictionary<string, int> CreateColumnDictionary(int fileType)
         {
-            // Indices are zero-based CSV column positions. Types 0 and 1 give Key and Date, which
-            // CreateHorizonList needs; types 2 to 8 give only Category and Item, and an unknown
-            // type gives an empty dictionary.
+            // Indices are zero-based CSV column positions. Daily checks and production records give
+            // Key and Date, which CreateHorizonList needs; the other types give only Category and
+            // Item, and an unknown type gives an empty dictionary.
             Dictionary<string, int> list = new Dictionary<string, int>();
             switch (fileType)
             {
-                case 0:
+                case DairyCheck:
 
                     list.Add(KeyName.Key, 0);
                     list.Add(KeyName.Date, 1);
@@ -183,7 +183,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     list.Add(KeyName.Result, 10);
                     break;
 
-                case 1:
+                case ProductRecord:
 
                     list.Add(KeyName.Key, 0);
                     list.Add(KeyName.Date, 1);
@@ -196,37 +196,37 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     list.Add(KeyName.Result, 14);
                     break;
 
-                case 2:
+                case Issued:
                     list.Add(KeyName.Category, 1);
                     list.Add(KeyName.Item, 3);
                     break;
 
-                case 3:
+                case Zaiko:
                     list.Add(KeyName.Category, 8);
                     list.Add(KeyName.Item, 0);
                     break;
 
-                case 4:
+                case Zaiko_Fuku:
                     list.Add(KeyName.Category, 6);
                     list.Add(KeyName.Item, 0);
                     break;
 
-                case 5:
+                case Zaiko_Han:
                     list.Add(KeyName.Category, 13);
                     list.Add(KeyName.Item, 0);
                     break;
 
-                case 6:
+                case Zaiko_Buhin:
                     list.Add(KeyName.Category, 8);
                     list.Add(KeyName.Item, 0);
                     break;
 
-                case 7:
+                case Zaiko_Jikougu:
                     list.Add(KeyName.Category, 12);
                     list.Add(KeyName.Item, 0);
                     break;
 
-                case 8:
+                case Pallet:
                     list.Add(KeyName.Category, 1);
                     list.Add(KeyName.Item, 3);
                     break;
@@ -456,9 +456,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             catItems.Clear();
             foreach (string[] condition in csvData.Skip(1))
             {
-                // In Mode 2 the items are header columns 2 to 9, eight per row, each paired with
-                // that row's category. The header must therefore have at least 10 columns.
-                if (Mode == 2)
+                // In Issued files the items are header columns 2 to 9, eight per row, each paired
+                // with that row's category. The header must therefore have at least 10 columns.
+                if (Mode == Issued)
                 {
                     if (condition.Length >= 9)
                     {
@@ -478,9 +478,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     if (condition.Length >= 1)
                     {
                         string added = "";
-                        // Modes 3 to 7 prefix the category with "単位：", so these categories differ
-                        // from the raw CSV text.
-                        if (Mode == 3 || Mode == 4 || Mode == 5 || Mode == 6 || Mode == 7)
+                        // The inventory modes prefix the category with "単位：", so these categories
+                        // differ from the raw CSV text.
+                        if (Mode == Zaiko || Mode == Zaiko_Fuku || Mode == Zaiko_Han || Mode == Zaiko_Buhin || Mode == Zaiko_Jikougu)
                         {
                             added = "単位：";
                         }
@@ -509,10 +509,10 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             // Distinct keeps the order in which categories first appear.
             categorys = new List<string>(catItems.Select(x => x.category).Distinct());
 
-            // Mode 2, Mode 8 and FennenexSearchMode 0 or 1 allow several categories through the
-            // checked list; other modes use the single-choice list.
-            if (Mode == 2 || Mode == 8 ||
-                (FennenexSearchMode == 0 || FennenexSearchMode == 1))
+            // Issued and pallet files and the FENNENEX data and sum modes allow several categories
+            // through the checked list; other modes use the single-choice list.
+            if (Mode == Issued || Mode == Pallet ||
+                (FennenexSearchMode == data || FennenexSearchMode == sum))
             {
                 lbCondition1.Visible = false;
                 clbCondition1.Visible = true;
@@ -578,9 +578,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 //真贋は表示しないで設定する
                 newRow[isVisibleColumn.ColumnName] = false;
 
-                // In Mode 2 the same item name appears under each category, so only its first
+                // In Issued files the same item name appears under each category, so only its first
                 // occurrence gets a row.
-                if (Mode == 2)
+                if (Mode == Issued)
                 {
                     // アイテム名が既に記録されているかをチェック
                     bool dup = false;
@@ -832,7 +832,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
         {
             Color backColor;
 
-            int startColIndex = Mode == 0 ? DGVColNum.DairyCheckStartCol : DGVColNum.ProductRecordStartCol;
+            int startColIndex = Mode == DairyCheck ? DGVColNum.DairyCheckStartCol : DGVColNum.ProductRecordStartCol;
             //見出しがfalseのものは白で埋める
             foreach (DataGridViewRow row in dgv.Rows)
             {

@@ -100,7 +100,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
         DataTable conditionTable = new DataTable();
         /// <summary>逕溷ｺ賛CV隧ｳ邏ｰ邨先棡譁ｹ閨・畑繝・・繝悶Ν</summary>
         DataTable filterDT = new DataTable();
-        private int GraphMode = 0;
+        private GraphType GraphMode = GraphType.Line;
         /// <summary>隱ｲ諠・ｱ驕ｩ蜷育┌/// </summary>
         private bool DisplayedMessage = false;
         /// <summary>隱ｲ諠・ｱ蜃ｸ隧ｳ邏ｰ陦ｨ遉ｺ/// </summary>

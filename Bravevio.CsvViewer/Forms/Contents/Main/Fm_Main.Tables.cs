@@ -174,26 +174,26 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             {
                 case DairyCheck:
 
-                    list.Add(KeyName.Key, 0);
-                    list.Add(KeyName.Date, 1);
-                    list.Add(KeyName.Choku, 2);
-                    list.Add(KeyName.Category, 5);
-                    list.Add(KeyName.Item, 6);
-                    list.Add(KeyName.Value, 9);
-                    list.Add(KeyName.Result, 10);
+                    list.Add(KeyName.Key, (int)DairyCheckColNum.ID);
+                    list.Add(KeyName.Date, (int)DairyCheckColNum.CheckDate);
+                    list.Add(KeyName.Choku, (int)DairyCheckColNum.Choku);
+                    list.Add(KeyName.Category, (int)DairyCheckColNum.Category);
+                    list.Add(KeyName.Item, (int)DairyCheckColNum.Item);
+                    list.Add(KeyName.Value, (int)DairyCheckColNum.Value);
+                    list.Add(KeyName.Result, (int)DairyCheckColNum.Result);
                     break;
 
                 case ProductRecord:
 
-                    list.Add(KeyName.Key, 0);
-                    list.Add(KeyName.Date, 1);
-                    list.Add(KeyName.Type1, 4);
-                    list.Add(KeyName.Type2, 5);
-                    list.Add(KeyName.Category, 8);
-                    list.Add(KeyName.AppendInfo, 9);
-                    list.Add(KeyName.Item, 10);
-                    list.Add(KeyName.Value, 13);
-                    list.Add(KeyName.Result, 14);
+                    list.Add(KeyName.Key, (int)ProductRecordColNum.Num);
+                    list.Add(KeyName.Date, (int)ProductRecordColNum.StartDate);
+                    list.Add(KeyName.Type1, (int)ProductRecordColNum.Type1);
+                    list.Add(KeyName.Type2, (int)ProductRecordColNum.Type2);
+                    list.Add(KeyName.Category, (int)ProductRecordColNum.Category);
+                    list.Add(KeyName.AppendInfo, (int)ProductRecordColNum.AppendInfo);
+                    list.Add(KeyName.Item, (int)ProductRecordColNum.Item);
+                    list.Add(KeyName.Value, (int)ProductRecordColNum.Value);
+                    list.Add(KeyName.Result, (int)ProductRecordColNum.Result);
                     break;
 
                 case Issued:
@@ -202,33 +202,33 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     break;
 
                 case Zaiko:
-                    list.Add(KeyName.Category, 8);
-                    list.Add(KeyName.Item, 0);
+                    list.Add(KeyName.Category, (int)ZaikoShuzaiColNum.Unit);
+                    list.Add(KeyName.Item, (int)ZaikoShuzaiColNum.Kind);
                     break;
 
                 case Zaiko_Fuku:
-                    list.Add(KeyName.Category, 6);
-                    list.Add(KeyName.Item, 0);
+                    list.Add(KeyName.Category, (int)ZaikoFukuColNum.Unit);
+                    list.Add(KeyName.Item, (int)ZaikoFukuColNum.Kind);
                     break;
 
                 case Zaiko_Han:
-                    list.Add(KeyName.Category, 13);
-                    list.Add(KeyName.Item, 0);
+                    list.Add(KeyName.Category, (int)ZaikoSeihinColNum.Unit);
+                    list.Add(KeyName.Item, (int)ZaikoSeihinColNum.Kind);
                     break;
 
                 case Zaiko_Buhin:
-                    list.Add(KeyName.Category, 8);
-                    list.Add(KeyName.Item, 0);
+                    list.Add(KeyName.Category, (int)ZaikoBuhinColNum.Unit);
+                    list.Add(KeyName.Item, (int)ZaikoBuhinColNum.Kind);
                     break;
 
                 case Zaiko_Jikougu:
-                    list.Add(KeyName.Category, 12);
-                    list.Add(KeyName.Item, 0);
+                    list.Add(KeyName.Category, (int)ZaikoJikouguColNum.Unit);
+                    list.Add(KeyName.Item, (int)ZaikoJikouguColNum.Kind);
                     break;
 
                 case Pallet:
-                    list.Add(KeyName.Category, 1);
-                    list.Add(KeyName.Item, 3);
+                    list.Add(KeyName.Category, (int)PalletColNum.PalletType);
+                    list.Add(KeyName.Item, (int)PalletColNum.Area);
                     break;
 
             }

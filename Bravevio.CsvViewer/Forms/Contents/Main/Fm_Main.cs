@@ -376,51 +376,51 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             {
                 case Zaiko:
 
-                    tmpDic.Add(csvData[0][5], 5);
-                    tmpDic.Add(csvData[0][6], 6);
-                    tmpDic.Add(csvData[0][9], 9);
-                    tmpDic.Add(csvData[0][11], 11);
-                    tmpDic.Add(csvData[0][12], 12);
-                    tmpDic.Add(csvData[0][13], 13);
-                    tmpDic.Add(csvData[0][14], 14);
+                    tmpDic.Add(csvData[0][(int)ZaikoShuzaiColNum.Brand], (int)ZaikoShuzaiColNum.Brand);
+                    tmpDic.Add(csvData[0][(int)ZaikoShuzaiColNum.LotNo], (int)ZaikoShuzaiColNum.LotNo);
+                    tmpDic.Add(csvData[0][(int)ZaikoShuzaiColNum.Status], (int)ZaikoShuzaiColNum.Status);
+                    tmpDic.Add(csvData[0][(int)ZaikoShuzaiColNum.Area], (int)ZaikoShuzaiColNum.Area);
+                    tmpDic.Add(csvData[0][(int)ZaikoShuzaiColNum.Place], (int)ZaikoShuzaiColNum.Place);
+                    tmpDic.Add(csvData[0][(int)ZaikoShuzaiColNum.Customer], (int)ZaikoShuzaiColNum.Customer);
+                    tmpDic.Add(csvData[0][(int)ZaikoShuzaiColNum.ItemNm], (int)ZaikoShuzaiColNum.ItemNm);
                     break;
                 case Zaiko_Fuku:
-                    tmpDic.Add(csvData[0][3], 3);
-                    tmpDic.Add(csvData[0][4], 4);
-                    tmpDic.Add(csvData[0][7], 7);
-                    tmpDic.Add(csvData[0][9], 9);
-                    tmpDic.Add(csvData[0][10], 10);
+                    tmpDic.Add(csvData[0][(int)ZaikoFukuColNum.Brand], (int)ZaikoFukuColNum.Brand);
+                    tmpDic.Add(csvData[0][(int)ZaikoFukuColNum.LotNo], (int)ZaikoFukuColNum.LotNo);
+                    tmpDic.Add(csvData[0][(int)ZaikoFukuColNum.Status], (int)ZaikoFukuColNum.Status);
+                    tmpDic.Add(csvData[0][(int)ZaikoFukuColNum.Area], (int)ZaikoFukuColNum.Area);
+                    tmpDic.Add(csvData[0][(int)ZaikoFukuColNum.Place], (int)ZaikoFukuColNum.Place);
                     break;
                 case Zaiko_Han:
-                    tmpDic.Add(csvData[0][5], 5);
-                    tmpDic.Add(csvData[0][6], 6);
-                    tmpDic.Add(csvData[0][7], 7);
-                    tmpDic.Add(csvData[0][8], 8);
-                    tmpDic.Add(csvData[0][9], 9);
-                    tmpDic.Add(csvData[0][10], 10);
-                    tmpDic.Add(csvData[0][11], 11);
-                    tmpDic.Add(csvData[0][14], 14);
-                    tmpDic.Add(csvData[0][16], 16);
-                    tmpDic.Add(csvData[0][17], 17);
+                    tmpDic.Add(csvData[0][(int)ZaikoSeihinColNum.LotNo], (int)ZaikoSeihinColNum.LotNo);
+                    tmpDic.Add(csvData[0][(int)ZaikoSeihinColNum.OrderNo], (int)ZaikoSeihinColNum.OrderNo);
+                    tmpDic.Add(csvData[0][(int)ZaikoSeihinColNum.Customer], (int)ZaikoSeihinColNum.Customer);
+                    tmpDic.Add(csvData[0][(int)ZaikoSeihinColNum.ItemNm], (int)ZaikoSeihinColNum.ItemNm);
+                    tmpDic.Add(csvData[0][(int)ZaikoSeihinColNum.Shape], (int)ZaikoSeihinColNum.Shape);
+                    tmpDic.Add(csvData[0][(int)ZaikoSeihinColNum.Shiage], (int)ZaikoSeihinColNum.Shiage);
+                    tmpDic.Add(csvData[0][(int)ZaikoSeihinColNum.Next], (int)ZaikoSeihinColNum.Next);
+                    tmpDic.Add(csvData[0][(int)ZaikoSeihinColNum.Status], (int)ZaikoSeihinColNum.Status);
+                    tmpDic.Add(csvData[0][(int)ZaikoSeihinColNum.Area], (int)ZaikoSeihinColNum.Area);
+                    tmpDic.Add(csvData[0][(int)ZaikoSeihinColNum.Place], (int)ZaikoSeihinColNum.Place);
                     break;
                 case Zaiko_Buhin:
-                    tmpDic.Add(csvData[0][2], 2);
-                    tmpDic.Add(csvData[0][3], 3);
-                    tmpDic.Add(csvData[0][4], 4);
-                    tmpDic.Add(csvData[0][9], 9);
-                    tmpDic.Add(csvData[0][11], 11);
-                    tmpDic.Add(csvData[0][12], 12);
+                    tmpDic.Add(csvData[0][(int)ZaikoBuhinColNum.PartsNm], (int)ZaikoBuhinColNum.PartsNm);
+                    tmpDic.Add(csvData[0][(int)ZaikoBuhinColNum.TypeNo], (int)ZaikoBuhinColNum.TypeNo);
+                    tmpDic.Add(csvData[0][(int)ZaikoBuhinColNum.UsePlanProc], (int)ZaikoBuhinColNum.UsePlanProc);
+                    tmpDic.Add(csvData[0][(int)ZaikoBuhinColNum.Status], (int)ZaikoBuhinColNum.Status);
+                    tmpDic.Add(csvData[0][(int)ZaikoBuhinColNum.Area], (int)ZaikoBuhinColNum.Area);
+                    tmpDic.Add(csvData[0][(int)ZaikoBuhinColNum.Place], (int)ZaikoBuhinColNum.Place);
                     break;
                 case Zaiko_Jikougu:
-                    tmpDic.Add(csvData[0][3], 3);
-                    tmpDic.Add(csvData[0][4], 4);
-                    tmpDic.Add(csvData[0][7], 7);
-                    tmpDic.Add(csvData[0][8], 8);
-                    tmpDic.Add(csvData[0][9], 9);
-                    tmpDic.Add(csvData[0][10], 10);
-                    tmpDic.Add(csvData[0][13], 13);
-                    tmpDic.Add(csvData[0][15], 15);
-                    tmpDic.Add(csvData[0][16], 16);
+                    tmpDic.Add(csvData[0][(int)ZaikoJikouguColNum.JikouguNm], (int)ZaikoJikouguColNum.JikouguNm);
+                    tmpDic.Add(csvData[0][(int)ZaikoJikouguColNum.TypeNo], (int)ZaikoJikouguColNum.TypeNo);
+                    tmpDic.Add(csvData[0][(int)ZaikoJikouguColNum.OrderNo], (int)ZaikoJikouguColNum.OrderNo);
+                    tmpDic.Add(csvData[0][(int)ZaikoJikouguColNum.Customer], (int)ZaikoJikouguColNum.Customer);
+                    tmpDic.Add(csvData[0][(int)ZaikoJikouguColNum.ItemNm], (int)ZaikoJikouguColNum.ItemNm);
+                    tmpDic.Add(csvData[0][(int)ZaikoJikouguColNum.Machine], (int)ZaikoJikouguColNum.Machine);
+                    tmpDic.Add(csvData[0][(int)ZaikoJikouguColNum.Status], (int)ZaikoJikouguColNum.Status);
+                    tmpDic.Add(csvData[0][(int)ZaikoJikouguColNum.Area], (int)ZaikoJikouguColNum.Area);
+                    tmpDic.Add(csvData[0][(int)ZaikoJikouguColNum.Place], (int)ZaikoJikouguColNum.Place);
                     break;
                 default:
                     return null;

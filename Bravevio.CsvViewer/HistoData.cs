@@ -1,4 +1,3 @@
-using Microsoft.SqlServer.Server;
 using System.Collections.Generic;
 
 namespace Bravevio.CsvViewer

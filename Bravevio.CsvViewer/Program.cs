@@ -19,10 +19,10 @@ namespace Bravevio.CsvViewer
         [STAThread]
         private static void Main()
         {
-            var process = Environment.GetCommandLineArgs();
+            var commandLineArgs = Environment.GetCommandLineArgs();
             // The mutex is named after the executable file name, so renamed copies are not blocked
             // from running together.
-            var mutexName = Path.GetFileNameWithoutExtension(process[0]);
+            var mutexName = Path.GetFileNameWithoutExtension(commandLineArgs[0]);
 
             using (Mutex mutex = new Mutex(false, mutexName))
             {

@@ -97,9 +97,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
             this.panelLineParent.Visible = this.GraphMode == GraphType.Line;
             this.panelRightInfo.Visible = this.panelLineParent.Visible;
             Boolean isZaiko = false;
-            // The new PlotView is only a placeholder; it is always replaced by one of the designer
-            // views before being drawn on.
-            PlotView _pView = new PlotView();
+            // Set to one of the designer views before anything is drawn on it.
+            PlotView _pView = null;
 
             switch (FileMode)
             {

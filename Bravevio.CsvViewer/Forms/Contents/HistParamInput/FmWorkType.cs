@@ -98,10 +98,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.HistParamInput
             clbWorkType2.ValueMember = KeyName.Type1;
 
             //作業種別１設定
-            List<string> lstType1List = new List<string>();
             // Top-level entries are the distinct Type1 values in the order they first appear in
             // the rows.
-            lstType1List = (from x in _wType.AsEnumerable() select x[KeyName.Type1].ToString()).Distinct().ToList();
+            List<string> lstType1List = (from x in _wType.AsEnumerable() select x[KeyName.Type1].ToString()).Distinct().ToList();
             lbWorkType1.DataSource = lstType1List;
             lbWorkType1.ClearSelected();
 
@@ -174,7 +173,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.HistParamInput
             for (int i = 0; i < lbWorkType1.Items.Count; i++)
             {
                 //設定値取得
-                var chkVal = lbWorkType1.GetSelected(i) == true ? true : false;
+                var chkVal = lbWorkType1.GetSelected(i);
 
                 //対象行の取得
                 DataRow[] drs = _wType.Select(KeyName.Type1 + " = '" + EscapeFilterValue(lbWorkType1.Items[i]) + "'");
@@ -228,7 +227,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.HistParamInput
             for (int i = 0; i < clbWorkType2.Items.Count; i++)
             {
                 //設定値取得
-                var chkVal = clbWorkType2.GetItemChecked(i) == true ? true : false;
+                var chkVal = clbWorkType2.GetItemChecked(i);
 
                 //対象行の取得
                 dr = _wType.Select(KeyName.Type1 + " = '" + EscapeFilterValue(((DataRowView)clbWorkType2.Items[i]).Row[KeyName.Type1]) +

@@ -68,7 +68,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
         {
             InitializeComponent();
             // True only when DataManager.BootMode is exactly "FENNENEX".
-            IsFennenex = string.Equals(DataManager.BootMode, "FENNENEX") ? true : false;
+            IsFennenex = string.Equals(DataManager.BootMode, "FENNENEX");
             Context = new DBLoaderPresenter();
         }
         protected new DBLoaderPresenter Context
@@ -107,14 +107,14 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
             HeaderCount = 0;
 
             // Not awaited, so Load returns and this task carries on.
-            ContorolsAddFirst();
+            ControlsAddFirst();
         }
 
         /// <summary>
         /// 機種棚用コントロールを作成します
         /// </summary>
         /// <returns></returns>
-        private async Task ContorolsAddFirst()
+        private async Task ControlsAddFirst()
         {
             int labelCount = 0;
             int linkNum = 0;
@@ -150,12 +150,10 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
                                 SetLabel(labelCount, linkNum, i, panelSearchParam);
                                 CustomComboBox combo = SetComboBox(labelCount, linkNum, i, panelSearchParam);
 
-                                Dictionary<string, string> dic = null;
-
                                 // Current values keyed by KshnColmnNm are passed to the list
                                 // query. ToDictionary throws on a duplicate KshnColmnNm, and that
                                 // lands in the catch below as a combo load error.
-                                dic = panelSearchParam.Controls.OfType<Control>().Where(x => x.Tag is CsvViewerDispItem).ToDictionary(x => (x.Tag as CsvViewerDispItem).KshnColmnNm, x => x is CustomTextBox ? x.Text : x is CustomComboBox ? (x as CustomComboBox).SelectedValue?.ToString() : null);
+                                Dictionary<string, string> dic = panelSearchParam.Controls.OfType<Control>().Where(x => x.Tag is CsvViewerDispItem).ToDictionary(x => (x.Tag as CsvViewerDispItem).KshnColmnNm, x => x is CustomTextBox ? x.Text : x is CustomComboBox ? (x as CustomComboBox).SelectedValue?.ToString() : null);
 
                                 // Items with ApiTiming.SearchParam are not filled here;
                                 // RefreshComboSource fills them later from the values above them.
@@ -263,9 +261,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
                                 CustomComboBox combo = SetComboBox(labelCount, linkNum, i, panelParameterParent);
 
 
-                                Dictionary<string, string> dic = null;
-
-                                dic = panelSearchParam.Controls.OfType<Control>().Where(x => x.Tag is CsvViewerDispItem).ToDictionary(x => (x.Tag as CsvViewerDispItem).KshnColmnNm, x => x is CustomTextBox ? x.Text : x is CustomComboBox ? (x as CustomComboBox).SelectedValue?.ToString() : null);
+                                Dictionary<string, string> dic = panelSearchParam.Controls.OfType<Control>().Where(x => x.Tag is CsvViewerDispItem).ToDictionary(x => (x.Tag as CsvViewerDispItem).KshnColmnNm, x => x is CustomTextBox ? x.Text : x is CustomComboBox ? (x as CustomComboBox).SelectedValue?.ToString() : null);
 
                                 // Adds the parameter panel's values to the search panel's values,
                                 // so the list query sees both.
@@ -278,12 +274,11 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
                                     // variable.
                                     int selectNum = i;
                                     string itemTxt = combo.Text;
-                                    Task act1 = Task.Factory.StartNew(() =>
+                                    Task comboTask = Task.Factory.StartNew(() =>
                                     {
-                                        List<ComboDispItem> comboList = new List<ComboDispItem>();
                                         // Runs on a worker thread; only the DataSource assignment
                                         // below goes back to the UI thread.
-                                        comboList = Context.RequestComboForAsync(Context.CsvViewerDispItems[selectNum].ApiNm, AppknId, "", Context.CsvViewerDispItems[selectNum].TableNm, Context.CsvViewerDispItems[selectNum].ColmnVal, Context.CsvViewerDispItems[selectNum].ColmnNm, dic);
+                                        List<ComboDispItem> comboList = Context.RequestComboForAsync(Context.CsvViewerDispItems[selectNum].ApiNm, AppknId, "", Context.CsvViewerDispItems[selectNum].TableNm, Context.CsvViewerDispItems[selectNum].ColmnVal, Context.CsvViewerDispItems[selectNum].ColmnNm, dic);
                                         comboList.Insert(0, new ComboDispItem("", ""));
 
                                         // When the form is not visible nothing is marshalled, and
@@ -300,7 +295,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
                                             }));
                                         }
                                     });
-                                    OnStartTasks.Add(act1);
+                                    OnStartTasks.Add(comboTask);
                                 }
                             }
                             catch (Exception ex)
@@ -759,10 +754,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
                         {
                             // The query runs on a worker thread. Invoke blocks that thread until
                             // the combo has been updated on the UI thread.
-                            Task act1 = Task.Factory.StartNew(() =>
+                            Task comboTask = Task.Factory.StartNew(() =>
                             {
-                                List<ComboDispItem> comboList = new List<ComboDispItem>();
-                                comboList = Context.RequestComboForAsync(data.ApiNm, AppknId, "", data.TableNm, data.ColmnVal, data.ColmnNm, dic);
+                                List<ComboDispItem> comboList = Context.RequestComboForAsync(data.ApiNm, AppknId, "", data.TableNm, data.ColmnVal, data.ColmnNm, dic);
 
                                 Invoke(new Action(() =>
                                 {
@@ -791,7 +785,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
                                     }
                                 }));
                             });
-                            RefreshComboTasks.Add(act1);
+                            RefreshComboTasks.Add(comboTask);
                         }
                         catch (Exception ex)
                         {
@@ -861,12 +855,10 @@ namespace Bravevio.CsvViewer.Forms.Contents.Loader
                 try
                 {
                     //Values保存用
-                    List<string[]> csvList = new List<string[]>();
-
                     Dictionary<string, string> updateInp = SetRow();
 
                     // An empty result shows a message and keeps the dialog open.
-                    csvList = Context.GetCsvData(updateInp, ConfirmApiNm);
+                    List<string[]> csvList = Context.GetCsvData(updateInp, ConfirmApiNm);
 
                     if (!csvList.Any())
                     {

@@ -43,7 +43,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 }
                 else
                 {
-                    dgvCalcResult.Columns[0].HeaderText = condition; ;
+                    dgvCalcResult.Columns[0].HeaderText = condition;
                 }
 
                 foreach (var item in tgtList)
@@ -53,7 +53,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     list.Clear();
                     list.Add(item);
 
-                    List<string> targetData = new List<string>();
+                    List<string> targetData;
 
                     // With no grouping, every row's pallet count is summed for each item, not only
                     // the rows that match it.
@@ -72,7 +72,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     }
 
                     decimal sum = 0;
-                    int cntZero = 0;
+                    int numericCount = 0;
 
                     foreach (var s in targetData)
                     {
@@ -81,9 +81,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                         {
                             continue;
                         }
-                        // cntZero counts only the values that parsed as numbers. Blank or text
-                        // cells are left out of both the sum and the count.
-                        cntZero++;
+                        // Only the values that parsed as numbers are counted. Blank or text cells
+                        // are left out of both the sum and the count.
+                        numericCount++;
                         // The double is cast to decimal. A parsed value outside decimal's range,
                         // such as infinity or NaN, makes the cast throw.
                         sum += (decimal)d;
@@ -91,7 +91,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
 
                     // When nothing parses, the sum and count cells stay blank rather than showing
                     // 0.
-                    if (cntZero == 0)
+                    if (numericCount == 0)
                     {
                         list.Add("");
                         list.Add("");
@@ -99,7 +99,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     else
                     {
                         list.Add(sum.ToString());
-                        list.Add(cntZero.ToString());
+                        list.Add(numericCount.ToString());
                     }
 
                     // Rows are appended without clearing dgvCalcResult, so the caller must clear
@@ -173,10 +173,10 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 // With no grouping the key column keeps its "集計単位" header.
                 if (!condition.Equals(Resources.SummaryConditionNothing))
                 {
-                    dgvCalcResult.Columns[0].HeaderText = condition; ;
+                    dgvCalcResult.Columns[0].HeaderText = condition;
                 }
 
-                int cntZero;
+                int numericCount;
                 decimal sum;
 
                 foreach (var item in tgtCondition)
@@ -191,9 +191,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
 
                     foreach (var sts in statuses)
                     {
-                        cntZero = 0;
+                        numericCount = 0;
                         sum = 0;
-                        List<string> targetData = new List<string>();
+                        List<string> targetData;
 
 
                         // Without grouping, each status is totalled over all rows, so the one
@@ -221,9 +221,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                                 continue;
                             }
                             sum += (decimal)d;
-                            cntZero++;
+                            numericCount++;
                         }
-                        if (cntZero == 0)
+                        if (numericCount == 0)
                         {
                             list.Add("");
                             list.Add("");
@@ -231,10 +231,10 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                         else
                         {
                             list.Add(sum.ToString());
-                            list.Add(cntZero.ToString());
+                            list.Add(numericCount.ToString());
                         }
                         headerSum += sum;
-                        headerCnt += cntZero;
+                        headerCnt += numericCount;
                     }
 
                     // Slots 1 and 2 were held empty until now and are filled with the totals over
@@ -263,12 +263,12 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 var valsMin = new List<string>();      //最小値格納用
 
                 double d, sum, min, max;                //列計算用
-                int cntZero;                            //数え数字用
+                int numericCount;                       //数え数字用
                 for (int col = 0; col < dgvSearchResult.Columns.Count; col++)
                 {
                     d = 0;
                     sum = 0;
-                    cntZero = 0;
+                    numericCount = 0;
                     // min and max start at the double range limits, so the first parsed value
                     // replaces both.
                     min = double.MaxValue;
@@ -303,7 +303,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                             {
                                 continue;
                             }
-                            cntZero++;
+                            numericCount++;
                             sum += d;
 
                             if (d > max)
@@ -316,7 +316,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                                 min = d;
                             }
                         }
-                        if (cntZero == 0)
+                        if (numericCount == 0)
                         {
                             valsAvg.Add("");
                             valsMax.Add("");
@@ -329,13 +329,13 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                             // as 1 and -1 cancel out. Other averages keep at most three decimals
                             // with no leading zero, e.g. 10/4 = 2.5 gives "2.5", 3.7/3 gives
                             // "1.233", 0.5 gives ".5".
-                            if (Math.Abs(sum / cntZero) < 0.0005)
+                            if (Math.Abs(sum / numericCount) < 0.0005)
                             {
                                 valsAvg.Add("0");
                             }
                             else
                             {
-                                valsAvg.Add((sum / cntZero).ToString("#.###"));
+                                valsAvg.Add((sum / numericCount).ToString("#.###"));
                             }
                             valsMax.Add(max.ToString());
                             valsMin.Add(min.ToString());

@@ -180,18 +180,18 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 // Each category's IsVisible follows whether it is selected in lbCondition1.
                 for (int index = 0; index < lbCondition1.Items.Count; index++)
                 {
-                    bool bln;
+                    bool isSelected;
                     if (lbCondition1.GetSelected(index))
                     {
-                        bln = true;
+                        isSelected = true;
                     }
                     else
                     {
-                        bln = false;
+                        isSelected = false;
                     }
                     foreach (DataRow row in conditionTable.Select(KeyName.Category + " = '" + lbCondition1.Items[index].ToString().Replace("'", "''") + "'"))
                     {
-                        row[PropertyName.IsVisible] = bln;
+                        row[PropertyName.IsVisible] = isSelected;
                     }
                 }
                 DataRow dr = null;
@@ -229,11 +229,11 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             e.DrawBackground();
             if (e.State != DrawItemState.Selected && e.Index % 2 == 0)
             {
-                e.Graphics.FillRectangle(Brushes.WhiteSmoke, new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
+                e.Graphics.FillRectangle(Brushes.WhiteSmoke, e.Bounds);
             }
             using (var brush = new SolidBrush(e.ForeColor))
             {
-                e.Graphics.DrawString(((ListBox)lbCondition1).Items[e.Index].ToString(), e.Font, brush, e.Bounds, StringFormat.GenericDefault);
+                e.Graphics.DrawString(lbCondition1.Items[e.Index].ToString(), e.Font, brush, e.Bounds, StringFormat.GenericDefault);
             }
         }
 

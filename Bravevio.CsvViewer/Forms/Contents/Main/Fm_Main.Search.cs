@@ -103,30 +103,30 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     List<string> lstRow = new List<string>(rows);
 
                     // Every listed Mode uses column 0, and any other Mode keeps the initial 0.
-                    int kessanBasedDetailRows = 0;
+                    int itemColumnIndex = 0;
                     switch (Mode)
                     {
                         case Zaiko:
-                            kessanBasedDetailRows = 0;
+                            itemColumnIndex = 0;
                             break;
                         case Zaiko_Fuku:
-                            kessanBasedDetailRows = 0;
+                            itemColumnIndex = 0;
                             break;
                         case Zaiko_Han:
-                            kessanBasedDetailRows = 0;
+                            itemColumnIndex = 0;
                             break;
                         case Zaiko_Buhin:
-                            kessanBasedDetailRows = 0;
+                            itemColumnIndex = 0;
                             break;
                         case Zaiko_Jikougu:
-                            kessanBasedDetailRows = 0;
+                            itemColumnIndex = 0;
                             break;
                     }
 
 
                     // A row is considered only when the cell at this index equals the Item of one
                     // checked, visible condition.
-                    if (condition1s.Contains(lstRow[kessanBasedDetailRows]))
+                    if (condition1s.Contains(lstRow[itemColumnIndex]))
                     {
                         //第２条件
                         DataRow cond2Row = null;

@@ -281,8 +281,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             outputList.Add(headerList);
 
             // KeyとDateのデータを保存（行数の調整用）
-            List<Dictionary<string, string>> dic = new List<Dictionary<string, string>>();
-            dic = GetKeyDateDictionary(headerList, colNum);
+            List<Dictionary<string, string>> dic = GetKeyDateDictionary(headerList, colNum);
 
             // 以下、儀式（苦笑）
             // 行ごとに調査して最終的にoutputListに入れ込む操作
@@ -429,7 +428,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     dateAndChoku = line[colNum[KeyName.Date]];
                     if (colNum.ContainsKey(KeyName.Choku))
                     {
-                        dateAndChoku = dateAndChoku + " " + line[colNum[KeyName.Choku]]; ;
+                        dateAndChoku = dateAndChoku + " " + line[colNum[KeyName.Choku]];
                     }
                     tempLine.Add(header[colNum[KeyName.Date]], dateAndChoku);
 
@@ -534,9 +533,8 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
         {
             conditionTable = new DataTable("ListBoxShow");
 
-            DataColumn catColumn = new DataColumn();
             //カテゴリの列を用意
-            catColumn = new DataColumn();
+            DataColumn catColumn = new DataColumn();
             catColumn.DataType = System.Type.GetType("System.String");
             catColumn.ColumnName = KeyName.Category;
             conditionTable.Columns.Add(catColumn);
@@ -584,9 +582,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 {
                     // アイテム名が既に記録されているかをチェック
                     bool dup = false;
-                    foreach (var row in conditionTable.Rows)
+                    foreach (DataRow row in conditionTable.Rows)
                     {
-                        if (((DataRow)row)[itemColumn.ColumnName].ToString() == pair.item)
+                        if (row[itemColumn.ColumnName].ToString() == pair.item)
                         {
                             dup = true;
                         }

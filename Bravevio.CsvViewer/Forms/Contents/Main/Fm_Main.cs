@@ -754,16 +754,16 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
             }
 
             DataRow[] tmpRow = null;
-            bool tmpBoo = false;
+            bool isChecked = false;
             for (int i = 0; i < clbCondition1.Items.Count; i++)
             {
                 if (clbCondition1.GetItemChecked(i))
                 {
-                    tmpBoo = true;
+                    isChecked = true;
                 }
                 else
                 {
-                    tmpBoo = false;
+                    isChecked = false;
                 }
 
                 // Single quotes are doubled because DataTable.Select takes a filter expression in
@@ -776,7 +776,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                     {
                         // Every item row of the category gets the category's check state as its
                         // visibility.
-                        dr[PropertyName.IsVisible] = tmpBoo;
+                        dr[PropertyName.IsVisible] = isChecked;
                     }
                 }
             }
@@ -828,26 +828,26 @@ namespace Bravevio.CsvViewer.Forms.Contents.Main
                 }
 
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                DataRow newRow = null;
-                bool tmpBoo = false;
+                DataRow conditionRow = null;
+                bool isChecked = false;
                 for (int i = 0; i < clbCondition2.Items.Count; i++)
                 {
                     if (clbCondition2.GetItemChecked(i))
                     {
-                        tmpBoo = true;
+                        isChecked = true;
                     }
                     else
                     {
-                        tmpBoo = false;
+                        isChecked = false;
                     }
 
-                    newRow = conditionTable.Select(KeyName.Category + " = '" + ((DataRowView)clbCondition2.Items[i]).Row[KeyName.Category].ToString().Replace("'", "''") + "' And "
+                    conditionRow = conditionTable.Select(KeyName.Category + " = '" + ((DataRowView)clbCondition2.Items[i]).Row[KeyName.Category].ToString().Replace("'", "''") + "' And "
                             + KeyName.Item + " = '" + ((DataRowView)clbCondition2.Items[i]).Row[KeyName.Item].ToString().Replace("'", "''") + "'").FirstOrDefault();
                     // A row is written only when its stored value differs. Passes that change
                     // nothing leave the rows untouched.
-                    if (newRow != null && Convert.ToBoolean(newRow[PropertyName.IsChecked]) != tmpBoo)
+                    if (conditionRow != null && Convert.ToBoolean(conditionRow[PropertyName.IsChecked]) != isChecked)
                     {
-                        newRow[PropertyName.IsChecked] = tmpBoo;
+                        conditionRow[PropertyName.IsChecked] = isChecked;
                     }
 
                 }

@@ -366,7 +366,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
         {
             // 1234.5 ms elapsed becomes 1.2345 and shows as "1.23sec". The invariant culture keeps
             // the decimal point as '.'.
-            this._message3 = (double)processingTimer.Elapsed.TotalMilliseconds / 1000;
+            this._message3 = processingTimer.Elapsed.TotalMilliseconds / 1000;
             SetMessage3();
         }
 

@@ -415,7 +415,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
             {
                 linearXAxis.MajorStep = 1;
                 linearXAxis.MinorStep = 1;
-                List<String> xTitle = new List<String>();
+                List<String> xTitle;
                 if (IsFennenex)
                 {
                     xTitle = ConvertXLabelFennenex(GraphData[0].Skip(1).ToList());
@@ -492,8 +492,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
                 // If any header does not split into exactly "date time", or its date does not
                 // parse, the raw headers are returned unchanged.
                 if (temp.Count() != 2) return source;
-                DateTime date = new DateTime();
-                if (!DateTime.TryParse(temp[0], out date)) return source;
+                if (!DateTime.TryParse(temp[0], out DateTime date)) return source;
                 // Only the first label with a time carries the date. Labels without a time still
                 // add to dates, so result can end up shorter than dates.
                 if (!string.IsNullOrEmpty(temp[1]))

@@ -67,8 +67,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
                 // Before Show the dialog form does not exist yet, so only the field is stored and
                 // Run copies it across. Invoke waits until the dialog thread has applied the
                 // value.
-                if (this.form != null && !this.closing)
-                    this.form.Invoke(new MethodInvoker(SetProgressMinimum));
+                this.InvokeOnDialog(SetProgressMinimum);
             }
         }
 
@@ -84,8 +83,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
             set
             {
                 this._maximum = value;
-                if (this.form != null && !this.closing)
-                    this.form.Invoke(new MethodInvoker(SetProgressMaximun));
+                this.InvokeOnDialog(SetProgressMaximun);
             }
         }
 
@@ -103,8 +101,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
                 this._value = value;
                 // ProgressBar rejects a value outside Minimum..Maximum. With the default maximum
                 // of 100, setting 150 throws, so callers set the range first.
-                if (this.form != null && !this.closing)
-                    this.form.Invoke(new MethodInvoker(SetProgressValue));
+                this.InvokeOnDialog(SetProgressValue);
             }
         }
 
@@ -120,8 +117,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
             set
             {
                 this._message1 = value;
-                if (this.form != null && !this.closing)
-                    this.form.Invoke(new MethodInvoker(SetMessage1));
+                this.InvokeOnDialog(SetMessage1);
             }
         }
 
@@ -137,8 +133,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
             set
             {
                 this._message2 = value;
-                if (this.form != null && !this.closing)
-                    this.form.Invoke(new MethodInvoker(SetMessage2));
+                this.InvokeOnDialog(SetMessage2);
             }
         }
 
@@ -154,8 +149,7 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
             set
             {
                 this._message3 = value;
-                if (this.form != null && !this.closing)
-                    this.form.Invoke(new MethodInvoker(SetMessage3));
+                this.InvokeOnDialog(SetMessage3);
             }
         }
 
@@ -170,6 +164,16 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
             }
         }
         
+        /// <summary>
+        /// Runs an update on the dialog's thread and waits for it. Before Show there is no dialog
+        /// yet, and once CloseProcess has run it is left alone.
+        /// </summary>
+        private void InvokeOnDialog(MethodInvoker update)
+        {
+            if (this.form != null && !this.closing)
+                this.form.Invoke(update);
+        }
+
         /// <summary>
         /// 時間計測クラスを設定
         /// </summary>

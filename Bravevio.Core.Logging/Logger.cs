@@ -438,6 +438,20 @@ namespace Bravevio.Core.Logging
 
             foreach (var item in writeItems)
             {
+                string logMessage;
+                string debugMessage;
+                try
+                {
+                    logMessage = item.ToLogMessage();
+                    debugMessage = item.ToDebugMessage();
+                }
+                catch (Exception)
+                {
+                    // An entry that cannot be formatted (more placeholders than arguments, no
+                    // caller info) is left out, so it holds back neither later entries nor Terminate.
+                    continue;
+                }
+
                 // A new date closes both streams and runs retention. The first entry after start
                 // also does this, because no date has been written yet.
                 if (!Equals(item.InfoTime.Date, _previousWriteDate?.Date))
@@ -479,7 +493,7 @@ namespace Bravevio.Core.Logging
                         _logStream = new StreamWriter(logFilePath, true, Encoding.GetEncoding("shift_jis"));
                     }
 
-                    _logStream.WriteLine(item.ToLogMessage());
+                    _logStream.WriteLine(logMessage);
                     _previousWriteDate = item.InfoTime;
                     writeToLogStreamFlag = true;
                 }
@@ -495,7 +509,7 @@ namespace Bravevio.Core.Logging
                         _debugStream = new StreamWriter(debugFilePath, true, Encoding.GetEncoding("shift_jis"));
                     }
 
-                    _debugStream.WriteLine(item.ToDebugMessage());
+                    _debugStream.WriteLine(debugMessage);
                     _previousWriteDate = item.InfoTime;
                     writeToDebugStreamFlag = true;
                 }
@@ -591,7 +605,8 @@ namespace Bravevio.Core.Logging
                 {
                     // The queue is copied, written and then cleared under the lock, so callers that
                     // queue entries wait while disk writes happen. A write that throws (a locked
-                    // file, a full disk) leaves the entries queued for the next tick.
+                    // file, a full disk) leaves the entries queued for the next tick; an entry that
+                    // cannot be formatted is left out of the write and cleared with its batch.
                     if (_outputQueue.Any())
                     {
                         List<LogEntry> list = new List<LogEntry>();

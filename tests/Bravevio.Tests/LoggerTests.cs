@@ -46,6 +46,23 @@ namespace Bravevio.Tests
             Directory.Delete(folder, true);
         }
 
+        [Fact]
+        public void AnEntryThatCannotBeFormattedHoldsBackNeitherLaterEntriesNorTerminate()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "bravevio-log-" + Guid.NewGuid().ToString("N"));
+            Logger.Initialize("app_{0:yyyyMMdd}.log", Path.Combine(folder, "others"), null);
+            Stop();
+            Logger.Initialize("app_{0:yyyyMMdd}.log", folder, null);
+            Logger.WriteInformation(CallerInfo.New(), "no args {0}");
+            Thread.Sleep(500);
+            Logger.WriteInformation(CallerInfo.New(), "after the bad entry");
+            Stop();
+            var lines = File.ReadAllLines(Path.Combine(folder, string.Format(CultureInfo.InvariantCulture, "app_{0:yyyyMMdd}.log", DateTime.Today)), Encoding.GetEncoding("shift_jis"));
+            Assert.Single(lines, line => line.EndsWith(",after the bad entry", StringComparison.Ordinal));
+            Assert.DoesNotContain(lines, line => line.Contains("no args"));
+            Directory.Delete(folder, true);
+        }
+
         private static void Stop()
         {
             Logger.Terminate();

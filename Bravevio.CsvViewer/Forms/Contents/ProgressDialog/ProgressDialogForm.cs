@@ -259,10 +259,14 @@ namespace Bravevio.CsvViewer.Forms.Contents.ProgressDialog
         public void CloseProcess()
         {
             // Set before Close so that form_Closing lets this close through. Call only after Show
-            // has returned, because form is null before that.
+            // has returned, because form is null before that. timer1 is stopped on the dialog's
+            // thread, which started it in Run, so that only that thread changes its timers.
             this.closing = true;
-            this.timer1.Stop();
-            this.form.Invoke(new MethodInvoker(this.form.Close));
+            this.form.Invoke(new MethodInvoker(() =>
+            {
+                this.timer1.Stop();
+                this.form.Close();
+            }));
         }
 
         /// <summary>

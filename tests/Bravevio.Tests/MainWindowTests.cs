@@ -253,6 +253,10 @@ namespace Bravevio.Tests
             var line = Assert.IsType<LineSeries>(GraphModel(window).Series.Single());
             Assert.Equal(new[] { 12.5, 13.1, 15.8, 12.9, 14.2, 11.7 }, line.Points.Select(point => point.Y));
 
+            // the graph copied as an image stays readable while the clipboard holds it
+            MainWindow.Invoke(window.Form.graphDialog, "Copy_Click", window.Form.graphDialog, EventArgs.Empty);
+            Assert.True(Clipboard.ContainsImage());
+
             window.Results.ClearSelection();
             window.Results.Columns[Column(window.Results, "圧力")].Selected = true;
             window.Call("dgvSearchResult_MouseUp", window.Results, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));

@@ -700,8 +700,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Graph
                 Background = OxyColors.White
             };
             Bitmap bitmap = exporter.ExportToBitmap(_pModel);
+            // Not disposed: under Mono the clipboard keeps this bitmap and reads it only when a
+            // program asks for it.
             Clipboard.SetImage(bitmap);
-            bitmap.Dispose();
         }
 
 

@@ -90,8 +90,9 @@ namespace Bravevio.CsvViewer.Forms.Contents.Histogram
             // background.
             var pngExporter = new PngExporter { Width = this.pvHistogram.Width, Height = this.pvHistogram.Height, Background = OxyPlot.OxyColors.White };
             System.Drawing.Bitmap bitmap = pngExporter.ExportToBitmap(this.pvHistogram.Model);
+            // Not disposed: under Mono the clipboard keeps this bitmap and reads it only when a
+            // program asks for it.
             Clipboard.SetImage(bitmap);
-            bitmap.Dispose();
         }
         #endregion
 
